@@ -1,0 +1,4 @@
+namespace WLangage.Runtime
+{
+	public delegate object Factory(LiaisonInstance instance);
+}
