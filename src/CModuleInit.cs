@@ -14,6 +14,5 @@ internal partial class CModuleInit
           public void Destroy()
           {
               System.GC.SuppressFinalize(this);
-              this.Finalize();
           }
       }

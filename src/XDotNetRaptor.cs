@@ -62,7 +62,7 @@ internal partial class Module1
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe void btu(CTypeCommun* p0, ushort p1);
+  internal static unsafe partial void btu(CTypeCommun* p0, ushort p1);
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
@@ -98,7 +98,7 @@ internal partial class Module1
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe int buc(v* p0, sbyte* p1);
+  internal static unsafe partial int buc(v* p0, sbyte* p1);
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
@@ -106,11 +106,11 @@ internal partial class Module1
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe char* bue(w* p0);
+  internal static unsafe partial char* bue(w* p0);
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe int buf(w* p0, char* p1);
+  internal static unsafe partial int buf(w* p0, char* p1);
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
@@ -172,94 +172,94 @@ internal partial class Module1
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe void buu(CAny* p0, int p1);
 
-  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+  [DllImport("MSVCR100.dll", EntryPoint = "__CxxUnregisterExceptionObject", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe void __CxxUnregisterExceptionObject(void* p0, int p1);
 
-  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+  [DllImport("MSVCR100.dll", EntryPoint = "__CxxQueryExceptionSize", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern int __CxxQueryExceptionSize();
 
-  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+  [DllImport("MSVCR100.dll", EntryPoint = "__CxxDetectRethrow", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe int __CxxDetectRethrow(void* p0);
 
-  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+  [DllImport("MSVCR100.dll", EntryPoint = "__CxxRegisterExceptionObject", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe int __CxxRegisterExceptionObject(void* p0, void* p1);
 
-  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+  [DllImport("MSVCR100.dll", EntryPoint = "__CxxExceptionFilter", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe int __CxxExceptionFilter(void* p0, void* p1, int p2, void* p3);
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe void buv(CTString* p0, char* p1);
+  internal static unsafe partial void buv(CTString* p0, char* p1);
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe int buw(CDateTimeBase* p0);
+  internal static unsafe partial int buw(CDateTimeBase* p0);
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe int bux(CDateTimeBase* p0);
+  internal static unsafe partial int bux(CDateTimeBase* p0);
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe int buy(CDateTimeBase* p0);
+  internal static unsafe partial int buy(CDateTimeBase* p0);
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe int buz(CDateTimeBase* p0);
+  internal static unsafe partial int buz(CDateTimeBase* p0);
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe int bva(CDateTimeBase* p0);
+  internal static unsafe partial int bva(CDateTimeBase* p0);
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe int bvb(CDateTimeBase* p0);
+  internal static unsafe partial int bvb(CDateTimeBase* p0);
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe int bvc(CDateTimeBase* p0);
+  internal static unsafe partial int bvc(CDateTimeBase* p0);
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe int bvd(CDateTimeBase* p0, int p1);
+  internal static unsafe partial int bvd(CDateTimeBase* p0, int p1);
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe int bve(CDateTimeBase* p0, int p1);
+  internal static unsafe partial int bve(CDateTimeBase* p0, int p1);
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe int bvf(CDateTimeBase* p0, int p1);
+  internal static unsafe partial int bvf(CDateTimeBase* p0, int p1);
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe int bvg(CDateTimeBase* p0, int p1);
+  internal static unsafe partial int bvg(CDateTimeBase* p0, int p1);
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe int bvh(CDateTimeBase* p0, int p1);
+  internal static unsafe partial int bvh(CDateTimeBase* p0, int p1);
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe int bvi(CDateTimeBase* p0, int p1);
+  internal static unsafe partial int bvi(CDateTimeBase* p0, int p1);
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe int bvj(CDateTimeBase* p0, int p1);
+  internal static unsafe partial int bvj(CDateTimeBase* p0, int p1);
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe void bvk(CDateTimeBase* p0);
+  internal static unsafe partial void bvk(CDateTimeBase* p0);
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
@@ -267,7 +267,7 @@ internal partial class Module1
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe int bvm(CTString* p0);
+  internal static unsafe partial int bvm(CTString* p0);
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
@@ -279,7 +279,7 @@ internal partial class Module1
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe void bvp(CXError* p0, char* p1);
+  internal static unsafe partial void bvp(CXError* p0, char* p1);
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
@@ -287,7 +287,7 @@ internal partial class Module1
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern void gInitModule();
+  internal static partial void gInitModule();
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
@@ -299,11 +299,11 @@ internal partial class Module1
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe void bvt(w* p0);
+  internal static unsafe partial void bvt(w* p0);
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe w* bvu(w* p0, int p1);
+  internal static unsafe partial w* bvu(w* p0, int p1);
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
@@ -327,20 +327,19 @@ internal partial class Module1
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe char* bwa(CTString* p0);
+  internal static unsafe partial char* bwa(CTString* p0);
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe char* bwb(CTString* p0);
+  internal static unsafe partial char* bwb(CTString* p0);
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe void bwc(CAny* p0, int p1);
 
-  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe void* @new(uint p0);
+  internal static unsafe partial void* @new(uint p0);
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
@@ -348,21 +347,20 @@ internal partial class Module1
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe CTString* bvz(CTString* p0);
+  internal static unsafe partial CTString* bvz(CTString* p0);
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe void bwe(CTString* p0);
+  internal static unsafe partial void bwe(CTString* p0);
 
-  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+  [DllImport("MSVCR100.dll", EntryPoint = "??_V@YAXPAX@Z", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe void bwf(void* p0);
 
-  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe void delete(void* p0);
+  internal static unsafe partial void delete(void* p0);
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
@@ -430,19 +428,19 @@ internal partial class Module1
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe ushort bwl(CSLevel* p0);
+  internal static unsafe partial ushort bwl(CSLevel* p0);
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe char* bwm(CAccesVM* p0);
+  internal static unsafe partial char* bwm(CAccesVM* p0);
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe int bwn(CAccesVM* p0);
+  internal static unsafe partial int bwn(CAccesVM* p0);
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe CXError* bwo(CAccesVM* p0);
+  internal static unsafe partial CXError* bwo(CAccesVM* p0);
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
@@ -478,7 +476,7 @@ internal partial class Module1
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe int bwx(CAccesVM* p0, uint p1, ulong p2, uint p3, int p4);
+  internal static unsafe partial int bwx(CAccesVM* p0, uint p1, ulong p2, uint p3, int p4);
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
@@ -498,11 +496,11 @@ internal partial class Module1
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe CSLevel* bxc(CAccesVM* p0);
+  internal static unsafe partial CSLevel* bxc(CAccesVM* p0);
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe CSLevel* bxd(CAccesVM* p0, int p1);
+  internal static unsafe partial CSLevel* bxd(CAccesVM* p0, int p1);
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
@@ -510,7 +508,7 @@ internal partial class Module1
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe IVMExterne* bxf(CAccesVM* p0);
+  internal static unsafe partial IVMExterne* bxf(CAccesVM* p0);
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
@@ -518,11 +516,11 @@ internal partial class Module1
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe void bxh(CAccesVM* p0);
+  internal static unsafe partial void bxh(CAccesVM* p0);
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe void bxi(CAccesVM* p0);
+  internal static unsafe partial void bxi(CAccesVM* p0);
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
@@ -542,11 +540,11 @@ internal partial class Module1
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe int bxn(CAccesVM* p0, char* p1);
+  internal static unsafe partial int bxn(CAccesVM* p0, char* p1);
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe void bxo(CAccesVM* p0);
+  internal static unsafe partial void bxo(CAccesVM* p0);
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
@@ -578,11 +576,11 @@ internal partial class Module1
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe CTString* bxx(CTString* p0, char* p1);
+  internal static unsafe partial CTString* bxx(CTString* p0, char* p1);
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe int bxy(CTString* p0, [MarshalAs(UnmanagedType.U2)] char p1);
+  internal static unsafe partial int bxy(CTString* p0, [MarshalAs(UnmanagedType.U2)] char p1);
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
@@ -615,7 +613,7 @@ internal partial class Module1
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe CTString* caq(CTString* p0, char* p1);
+  internal static unsafe partial CTString* caq(CTString* p0, char* p1);
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
@@ -627,15 +625,15 @@ internal partial class Module1
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe o* byi(o* p0, int p1, int p2);
+  internal static unsafe partial o* byi(o* p0, int p1, int p2);
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe void byj(p* p0, CDotNetFinder.CAssemblyInfo** p1);
+  internal static unsafe partial void byj(p* p0, CDotNetFinder.CAssemblyInfo** p1);
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe CDotNetFinder.CAssemblyInfo** byk(p* p0, int p1);
+  internal static unsafe partial CDotNetFinder.CAssemblyInfo** byk(p* p0, int p1);
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
@@ -643,38 +641,38 @@ internal partial class Module1
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe void byn(CTableauDeBuffer* p0);
+  internal static unsafe partial void byn(CTableauDeBuffer* p0);
 
-  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+  [DllImport("ADVAPI32.dll", EntryPoint = "RegCloseKey", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe int RegCloseKey(HKEY__* p0);
 
-  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+  [DllImport("ADVAPI32.dll", EntryPoint = "RegQueryValueExW", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe int RegQueryValueExW(HKEY__* p0, char* p1, uint* p2, uint* p3, byte* p4, uint* p5);
 
-  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+  [DllImport("ADVAPI32.dll", EntryPoint = "RegOpenKeyExW", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe int RegOpenKeyExW(HKEY__* p0, char* p1, uint p2, uint p3, HKEY__** p4);
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe void byo(CTableauDeBuffer* p0);
+  internal static unsafe partial void byo(CTableauDeBuffer* p0);
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe int byp(CTableauDeBuffer* p0);
+  internal static unsafe partial int byp(CTableauDeBuffer* p0);
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe void byq(CAddRefReleaseNoCheck* p0);
+  internal static unsafe partial void byq(CAddRefReleaseNoCheck* p0);
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe void bys(CAddRefReleaseNoCheck* p0);
+  internal static unsafe partial void bys(CAddRefReleaseNoCheck* p0);
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
@@ -694,19 +692,19 @@ internal partial class Module1
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe void byx(s* p0, CDotNetAssembly** p1);
+  internal static unsafe partial void byx(s* p0, CDotNetAssembly** p1);
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe CDotNetAssembly** byy(s* p0, int p1);
+  internal static unsafe partial CDotNetAssembly** byy(s* p0, int p1);
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe void byz(u* p0, CDotNetLoader.STNomAssemblage** p1);
+  internal static unsafe partial void byz(u* p0, CDotNetLoader.STNomAssemblage** p1);
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe CDotNetLoader.STNomAssemblage** bza(u* p0, int p1);
+  internal static unsafe partial CDotNetLoader.STNomAssemblage** bza(u* p0, int p1);
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
@@ -721,7 +719,7 @@ internal partial class Module1
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe void bzd(CXError* p0, CXError* p1);
 
-  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+  [DllImport("MSVCR100.dll", EntryPoint = "_wcsnicmp", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe int _wcsnicmp(char* p0, char* p1, uint p2);
@@ -742,7 +740,7 @@ internal partial class Module1
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe void bzh(char* p0, char* p1, char* p2);
 
-  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+  [DllImport("KERNEL32.dll", EntryPoint = "GetModuleFileNameW", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe uint GetModuleFileNameW(HINSTANCE__* p0, char* p1, uint p2);
@@ -757,31 +755,31 @@ internal partial class Module1
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe void bzj(CXError* p0);
+  internal static unsafe partial void bzj(CXError* p0);
 
-  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+  [DllImport("MSVCR100.dll", EntryPoint = "_wcsicmp", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe int _wcsicmp(char* p0, char* p1);
 
-  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+  [DllImport("MSVCR100.dll", EntryPoint = "wcscmp", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe int wcscmp(char* p0, char* p1);
 
-  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+  [DllImport("MSVCR100.dll", EntryPoint = "wcscat", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe char* wcscat(char* p0, char* p1);
 
-  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+  [DllImport("MSVCR100.dll", EntryPoint = "wcslen", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe uint wcslen(char* p0);
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe void bzl(CXError* p0, int p1, CXError.IInfoErreur* p2);
+  internal static unsafe partial void bzl(CXError* p0, int p1, CXError.IInfoErreur* p2);
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
@@ -805,11 +803,11 @@ internal partial class Module1
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe int bzq(CTypeCommun* p0);
+  internal static unsafe partial int bzq(CTypeCommun* p0);
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe int bzr(w* p0);
+  internal static unsafe partial int bzr(w* p0);
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
@@ -879,7 +877,7 @@ internal partial class Module1
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe char* STRRPBRK(char* p0, char* p1);
 
-  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+  [DllImport("MSVCR100.dll", EntryPoint = "wcspbrk", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe char* wcspbrk(char* p0, char* p1);
@@ -922,11 +920,11 @@ internal partial class Module1
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe int cal(CAccesVM* p0, uint p1, uint p2);
+  internal static unsafe partial int cal(CAccesVM* p0, uint p1, uint p2);
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe int cam(CAccesVM* p0, ulong p1);
+  internal static unsafe partial int cam(CAccesVM* p0, ulong p1);
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
@@ -936,7 +934,7 @@ internal partial class Module1
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe void* _getFiberPtrId();
 
-  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+  [DllImport("MSVCR100.dll", EntryPoint = "_amsg_exit", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern void _amsg_exit(int p0);
@@ -945,22 +943,22 @@ internal partial class Module1
   [SuppressUnmanagedCodeSecurity]
   internal static extern void __security_init_cookie();
 
-  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
+  [DllImport("KERNEL32.dll", EntryPoint = "Sleep", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern void Sleep(uint p0);
 
-  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+  [DllImport("MSVCR100.dll", EntryPoint = "_cexit", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern void _cexit();
 
-  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+  [DllImport("MSVCR100.dll", EntryPoint = "__FrameUnwindFilter", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern unsafe int __FrameUnwindFilter(_EXCEPTION_POINTERS* p0);
 
-  [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+  [DllImport("MSVCR100.dll", EntryPoint = "terminate", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
   [MethodImpl(MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
   internal static extern void terminate();

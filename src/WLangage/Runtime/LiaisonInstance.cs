@@ -80,7 +80,6 @@ namespace WLangage.Runtime
 		private void Destroy()
 		{
 			GC.SuppressFinalize(this);
-			this.Finalize();
 		}
 
 		private int m_nIdentifiantContexte;
