@@ -1,0 +1,17 @@
+using Xunit;
+
+// The VM stand-in is one per process: the tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace WLangage.Runtime.Tests
+{
+    // What compiled WLangage does with its levels, for the procedures the tests register.
+    internal static unsafe class TestVM
+    {
+        internal static void Retourne(CSLevel* pclRetour, object value)
+        {
+            ushort nType = Module1.azh(value, Module1.bxf(Module1.gpclAccesVM), Module1.bwo(Module1.gpclAccesVM), pclRetour, (int*)((nint)pclRetour + 28));
+            Module1.btu((CTypeCommun*)((nint)pclRetour + 20), nType);
+        }
+    }
+}
