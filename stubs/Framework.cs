@@ -216,7 +216,7 @@ internal partial class Module1
     *(int*)((nint)p0 + 4) = *(int*)((nint)p0 + 4) - 1;
   }
 
-  // CTableauDeBuffer (o p q r s u): buffer of 4-byte elements +0, count +4, capacity +8
+  // CTableauDeBuffer (o p q r s u): buffer of pointers +0, count +4, capacity +8
   internal static unsafe partial o* byi(o* p0, int p1, int p2)
   {
     *(int*)p0 = 0;
@@ -243,35 +243,35 @@ internal partial class Module1
     return *(int*)((nint)p0 + 4);
   }
 
-  internal static unsafe partial void byj(p* p0, CDotNetFinder.CAssemblyInfo** p1) { bym((CTableauDeBuffer*)p0, *(int*)p1); }
-  internal static unsafe partial void byx(s* p0, CDotNetAssembly** p1) { bym((CTableauDeBuffer*)p0, *(int*)p1); }
-  internal static unsafe partial void byz(u* p0, CDotNetLoader.STNomAssemblage** p1) { bym((CTableauDeBuffer*)p0, *(int*)p1); }
+  internal static unsafe partial void byj(p* p0, CDotNetFinder.CAssemblyInfo** p1) { bym((CTableauDeBuffer*)p0, (void*)*p1); }
+  internal static unsafe partial void byx(s* p0, CDotNetAssembly** p1) { bym((CTableauDeBuffer*)p0, (void*)*p1); }
+  internal static unsafe partial void byz(u* p0, CDotNetLoader.STNomAssemblage** p1) { bym((CTableauDeBuffer*)p0, (void*)*p1); }
   internal static unsafe partial CDotNetFinder.CAssemblyInfo** byk(p* p0, int p1) { return (CDotNetFinder.CAssemblyInfo**)byr((CTableauDeBuffer*)p0, p1); }
   internal static unsafe partial CDotNetAssembly** byy(s* p0, int p1) { return (CDotNetAssembly**)byr((CTableauDeBuffer*)p0, p1); }
   internal static unsafe partial CDotNetLoader.STNomAssemblage** bza(u* p0, int p1) { return (CDotNetLoader.STNomAssemblage**)byr((CTableauDeBuffer*)p0, p1); }
 
-  private static unsafe void bym(CTableauDeBuffer* t, int nElement)
+  private static unsafe void bym(CTableauDeBuffer* t, void* pElement)
   {
     int nCount = *(int*)((nint)t + 4);
     if (nCount == *(int*)((nint)t + 8))
     {
       int nCapacity = nCount * 2 + 4;
-      int* pBuffer = (int*)@new((uint)nCapacity * 4u);
+      void** pBuffer = (void**)@new((uint)(nCapacity * sizeof(void*)));
       for (int nI = 0; nI < nCount; nI++)
-        pBuffer[nI] = ((int*)*(int*)t)[nI];
+        pBuffer[nI] = ((void**)*(int*)t)[nI];
       delete((void*)*(int*)t);
       *(int*)t = (int)pBuffer;
       *(int*)((nint)t + 8) = nCapacity;
     }
-    ((int*)*(int*)t)[nCount] = nElement;
+    ((void**)*(int*)t)[nCount] = pElement;
     *(int*)((nint)t + 4) = nCount + 1;
   }
 
-  private static unsafe int* byr(CTableauDeBuffer* t, int nIndex)
+  private static unsafe void** byr(CTableauDeBuffer* t, int nIndex)
   {
     if (nIndex < 0 || nIndex >= *(int*)((nint)t + 4))
       throw new IndexOutOfRangeException();
-    return (int*)*(int*)t + nIndex;
+    return (void**)*(int*)t + nIndex;
   }
 }
 
