@@ -122,17 +122,18 @@ internal partial class Module1
     for (int nInd = 0; nInd < nNbParamPile && nInd < gcParameters.Length; nInd++)
     {
       if (gcParameters[nInd].ParameterType.IsByRef)
-        bmd((CSLevel*)((nint)pclPile - (nNbParamPile - nInd) * 32), gcArgumentsMethod[nInd], pstOperation);
+        bmd((CSLevel*)((nint)pclPile - (nNbParamPile - nInd) * 32), gcArgumentsMethod[nInd], (IVMExterne*)*(int*)((nint)pstOperation + 4), (CXError*)*(int*)((nint)pstOperation + 8));
     }
     if (bValeurRetour != 0)
-      bmd(pclPile, gcValueReturn, pstOperation);
+      bmd(pclPile, gcValueReturn, (IVMExterne*)*(int*)((nint)pstOperation + 4), (CXError*)*(int*)((nint)pstOperation + 8));
     int nResult = 1;
     return nResult;
   }
 
-  internal static unsafe void bmd(CSLevel* pclNiveau, object gcValue, STOperationDotNet* pstOperation)
+  // A .NET value as the WLangage value of a stack level.
+  internal static unsafe void bmd(CSLevel* pclNiveau, object gcValue, IVMExterne* piVM, CXError* pclErreur)
   {
-    ushort nType = azh(gcValue, (IVMExterne*)*(int*)((nint)pstOperation + 4), (CXError*)*(int*)((nint)pstOperation + 8), (void*)pclNiveau, (int*)((nint)pclNiveau + 28));
+    ushort nType = azh(gcValue, piVM, pclErreur, (void*)pclNiveau, (int*)((nint)pclNiveau + 28));
     btu((CTypeCommun*)((nint)pclNiveau + 20), nType);
   }
 

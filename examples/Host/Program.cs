@@ -42,5 +42,40 @@ internal static unsafe class Program
         handler.AttachWL(new IntPtr(10), new IntPtr(1));
         handler.AddHandlerToEvent(button, "Click");
         button.RaiseClick();
+
+        // The VM loads an assembly by file name and reads its full name.
+        CXError* pclErreur = (CXError*)Module1.@new(8u);
+        CDotNetLoader* pclLoader = Module1.bjs((CDotNetLoader*)Module1.@new(44u));
+        CDotNetAssembly* pclAssembly;
+        fixed (char* pszFileName = typeof(System.Text.RegularExpressions.Regex).Assembly.Location)
+            pclAssembly = (CDotNetAssembly*)Module1.bjt(pclLoader, pszFileName, pclErreur);
+        Console.WriteLine("Loaded " + new string(Module1.bep(pclAssembly)));
+
+        // It creates a Regex from a value on its stack, then calls Replace with two more.
+        STOperationDotNet* pstOperation = (STOperationDotNet*)Module1.@new(12u);
+        *(int*)((nint)pstOperation + 4) = (int)Module1.bxf(Module1.gpclAccesVM);
+        *(int*)((nint)pstOperation + 8) = (int)pclErreur;
+        CDotNetType* pclType;
+        fixed (char* pszType = "System.Text.RegularExpressions.Regex")
+            pclType = Module1.bew(pclAssembly, pszType);
+        object gcRegex = Module1.bqt(pclType, Stack("[0-9]+"), 1, pstOperation);
+        CSLevel* pclPile = Stack("Room 101, floor 3", "#");
+        fixed (char* pszMethod = "Replace")
+            Module1.blv(null, pszMethod, null, Module1.bqq(pclType, pszMethod, null, pclPile, 2, pstOperation), gcRegex, pclPile, 2, 1, pstOperation);
+        object gcResult = null;
+        Module1.azi(ref gcResult, Module1.bwl(pclPile), null, pclPile, null, pclErreur);
+        Console.WriteLine("Regex(\"[0-9]+\").Replace(\"Room 101, floor 3\", \"#\") = " + gcResult);
+    }
+
+    // A VM stack with these values on its levels; the pointer handed over is above the last one.
+    private static CSLevel* Stack(params object[] values)
+    {
+        CSLevel* pclPile = (CSLevel*)Module1.@new((uint)(values.Length + 1) * 32u);
+        foreach (object value in values)
+        {
+            Module1.bmd(pclPile, value, Module1.bxf(Module1.gpclAccesVM), Module1.bwo(Module1.gpclAccesVM));
+            pclPile = (CSLevel*)((nint)pclPile + 32);
+        }
+        return pclPile;
     }
 }

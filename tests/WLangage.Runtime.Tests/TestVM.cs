@@ -10,8 +10,7 @@ namespace WLangage.Runtime.Tests
     {
         internal static void Retourne(CSLevel* pclRetour, object value)
         {
-            ushort nType = Module1.azh(value, Module1.bxf(Module1.gpclAccesVM), Module1.bwo(Module1.gpclAccesVM), pclRetour, (int*)((nint)pclRetour + 28));
-            Module1.btu((CTypeCommun*)((nint)pclRetour + 20), nType);
+            Module1.bmd(pclRetour, value, Module1.bxf(Module1.gpclAccesVM), Module1.bwo(Module1.gpclAccesVM));
         }
     }
 }

@@ -7,8 +7,7 @@ namespace WLangage.Runtime
 		public unsafe static void AddParam(object oVal)
 		{
 			CSLevel* pclCSLevelParam = Module1.bxc(Module1.gpclAccesVM);
-			ushort nType = Module1.azh(oVal, Module1.bxf(Module1.gpclAccesVM), Module1.bwo(Module1.gpclAccesVM), (void*)pclCSLevelParam, (int*)((nint)pclCSLevelParam + 28));
-			Module1.btu((CTypeCommun*)((nint)pclCSLevelParam + 20), nType);
+			Module1.bmd(pclCSLevelParam, oVal, Module1.bxf(Module1.gpclAccesVM), Module1.bwo(Module1.gpclAccesVM));
 		}
 
 		public unsafe static object pGetReturnedValue(Type pType)
