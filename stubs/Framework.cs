@@ -2,7 +2,8 @@
 // w, v), the type of a value (CTypeCommun), date-times (CDateTimeBase), errors (CXError),
 // buffer arrays (CTableauDeBuffer and its typed forms o p q r s u) and reference counts
 // (CAddRefReleaseNoCheck). Layouts are the stand-in's own, at the offsets the module reads:
-// a string is one 4-byte slot holding its UTF-16 (or, for v, ANSI) buffer from @new.
+// a string is one 4-byte slot holding its UTF-16 (or, for v, ANSI) buffer from @new. At the end,
+// the Windows types of declarations that are never called here.
 using System;
 
 public struct CAny { }
