@@ -1,5 +1,5 @@
 // The module's own native classes, used through pointers at the byte offsets their functions
-// read (see DESIGN.md), and the one-slot holders of managed objects (GCHandles).
+// read, and the one-slot holders of managed objects (GCHandles).
 internal struct CDotNetManager { }
 internal struct CDotNetClassName { }
 internal struct CDotNetAssembly { }

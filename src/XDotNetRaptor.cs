@@ -700,7 +700,7 @@ internal partial class Module1
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static unsafe partial void byz(u* p0, CDotNetLoader.STNomAssemblage** p1);
+  internal static extern unsafe void byz(u* p0, CDotNetLoader.STNomAssemblage** p1);
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]

@@ -246,7 +246,6 @@ internal partial class Module1
 
   internal static unsafe partial void byj(p* p0, CDotNetFinder.CAssemblyInfo** p1) { bym((CTableauDeBuffer*)p0, (void*)*p1); }
   internal static unsafe partial void byx(s* p0, CDotNetAssembly** p1) { bym((CTableauDeBuffer*)p0, (void*)*p1); }
-  internal static unsafe partial void byz(u* p0, CDotNetLoader.STNomAssemblage** p1) { bym((CTableauDeBuffer*)p0, (void*)*p1); }
   internal static unsafe partial CDotNetFinder.CAssemblyInfo** byk(p* p0, int p1) { return (CDotNetFinder.CAssemblyInfo**)byr((CTableauDeBuffer*)p0, p1); }
   internal static unsafe partial CDotNetAssembly** byy(s* p0, int p1) { return (CDotNetAssembly**)byr((CTableauDeBuffer*)p0, p1); }
   internal static unsafe partial CDotNetLoader.STNomAssemblage** bza(u* p0, int p1) { return (CDotNetLoader.STNomAssemblage**)byr((CTableauDeBuffer*)p0, p1); }

@@ -1,6 +1,6 @@
 // Stand-in for the C++ runtime's operator new and operator delete (MSVCR100.dll) of the 32-bit
 // host: every block comes from one region mapped below 2 GiB, so that a pointer kept in an
-// int slot is still the same pointer when read back (see DESIGN.md, "Memory").
+// int slot is still the same pointer when read back.
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
