@@ -139,6 +139,7 @@ internal partial class Module1
       CDotNetFinder.CAssemblyInfo* pAssemblyInfo = (CDotNetFinder.CAssemblyInfo*)@new(28u);
       bvz((CTString*)pAssemblyInfo);
       bvz((CTString*)((nint)pAssemblyInfo + 4));
+      *(int*)((nint)pAssemblyInfo + 24) = 0;
       aza((CTString*)pAssemblyInfo, gcFile);
       byj((p*)((nint)t + 4), &pAssemblyInfo);
     }

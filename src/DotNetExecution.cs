@@ -6,7 +6,7 @@ using System.Reflection;
 // CDotNetException, CDotNetStream, and the search of constructors and methods on a CDotNetType.
 internal partial class Module1
 {
-  // CDotNetInstance: +4 its count, +12 the object.
+  // CDotNetInstance: +4 its CAddRefReleaseNoCheck (the count at +8), +12 the object.
   internal static unsafe CDotNetInstance* bjc(CDotNetInstance* t, object gcObjet)
   {
     *(int*)((nint)t + 8) = 1;
@@ -53,7 +53,7 @@ internal partial class Module1
   {
     CDotNetInstance* pResult = null;
     object[] gcArguments = piObj2 != null ? new object[] { aym(piObj1), aym(piObj2) } : new object[] { aym(piObj1) };
-    Type[] gcTypes = Type.GetTypeArray(gcArguments);
+    Type[] gcTypes = Array.ConvertAll(gcArguments, gcArgument => gcArgument?.GetType() ?? typeof(object));
     MethodInfo gcMethod = gcTypes[0].GetMethod(gcOperator, BindingFlags.Public | BindingFlags.Static, null, gcTypes, null);
     if ((object)gcMethod == null)
     {

@@ -1870,7 +1870,7 @@ internal partial class Module1
       if (pNomAssemblage != null)
         bjq(pNomAssemblage, 1u);
     }
-    byp((CTableauDeBuffer*)((nint)t + 32));
+    byn((CTableauDeBuffer*)((nint)t + 32));
     int nNbAssemblies = byp((CTableauDeBuffer*)((nint)t + 4));
     for (int nA = 0; nA < nNbAssemblies; nA++)
     {
@@ -3444,7 +3444,7 @@ internal partial class Module1
             }
             catch (OutOfMemoryException)
             {
-              IntPtr newBlock = Marshal.ReAllocHGlobal(new IntPtr(pBegin), new IntPtr((int)(*__pexit_list_size * 4u + 8u)));
+              IntPtr newBlock = Marshal.ReAllocHGlobal(new IntPtr(pBegin), new IntPtr((int)(*__pexit_list_size * 4u + 16u)));
               pEnd = (delegate*<void>*)((nint)newBlock.ToPointer() - (nint)pBegin + (nint)pEnd);
               pBegin = (delegate*<void>*)newBlock.ToPointer();
               *__pexit_list_size = *__pexit_list_size + 4u;
