@@ -36,7 +36,7 @@ internal partial class Module1
   }
 
   [SecurityCritical]
-  internal static unsafe void bso(b.LanguageSupport* t)
+  internal static unsafe void bso(ModuleSupport.LanguageSupport* t)
   {
     bsj(t);
     axf = 1;

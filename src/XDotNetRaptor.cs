@@ -12,17 +12,17 @@ internal partial class Module1
   [FixedAddressValueType]
   internal static int awv;
   [FixedAddressValueType]
-  internal static b.Progress.State awy;
+  internal static ModuleSupport.Progress.State awy;
   [FixedAddressValueType]
   internal static bool axa;
   [FixedAddressValueType]
-  internal static b.Progress.State axd;
+  internal static ModuleSupport.Progress.State axd;
   [FixedAddressValueType]
   internal static int axf;
   [FixedAddressValueType]
-  internal static b.Progress.State axi;
+  internal static ModuleSupport.Progress.State axi;
   [FixedAddressValueType]
-  internal static b.Progress.State axl;
+  internal static ModuleSupport.Progress.State axl;
   [FixedAddressValueType]
   internal static uint __exit_list_size_app_domain;
   [FixedAddressValueType]
@@ -3070,22 +3070,22 @@ internal partial class Module1
 
   internal static void brp(Exception innerException, Exception nestedException)
   {
-    throw new b.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", innerException, nestedException);
+    throw new ModuleSupport.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", innerException, nestedException);
   }
 
   internal static void brq(string errorMessage)
   {
-    throw new b.ModuleLoadException(errorMessage);
+    throw new ModuleSupport.ModuleLoadException(errorMessage);
   }
 
   internal static void brq(string errorMessage, Exception innerException)
   {
-    throw new b.ModuleLoadException(errorMessage, innerException);
+    throw new ModuleSupport.ModuleLoadException(errorMessage, innerException);
   }
 
   internal static void brr(EventHandler handler)
   {
-    b.ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
+    ModuleSupport.ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
   }
 
   [SecuritySafeCritical]
@@ -3151,7 +3151,7 @@ internal partial class Module1
   }
 
   [SecurityCritical]
-  internal static unsafe void bsj(b.LanguageSupport* t)
+  internal static unsafe void bsj(ModuleSupport.LanguageSupport* t)
   {
     bsz((gn*)t, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
     bsa();
@@ -3159,7 +3159,7 @@ internal partial class Module1
 
   [System.Diagnostics.DebuggerStepThrough]
   [SecurityCritical]
-  internal static unsafe void bsn(b.LanguageSupport* t)
+  internal static unsafe void bsn(ModuleSupport.LanguageSupport* t)
   {
     bsz((gn*)t, "The C++ module failed to load during registration for the unload events.\n");
     brr(new EventHandler(bss));
@@ -3203,7 +3203,7 @@ internal partial class Module1
   [System.Diagnostics.DebuggerStepThrough]
   [SecurityCritical]
   [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
-  internal static unsafe void bst(b.LanguageSupport* t, Exception innerException)
+  internal static unsafe void bst(ModuleSupport.LanguageSupport* t, Exception innerException)
   {
     try
     {
@@ -3223,14 +3223,14 @@ internal partial class Module1
   }
 
   [SecurityCritical]
-  internal static unsafe b.LanguageSupport* bsu(b.LanguageSupport* t)
+  internal static unsafe ModuleSupport.LanguageSupport* bsu(ModuleSupport.LanguageSupport* t)
   {
     bsx((gn*)t);
     return t;
   }
 
   [SecurityCritical]
-  internal static unsafe void bsv(b.LanguageSupport* t)
+  internal static unsafe void bsv(ModuleSupport.LanguageSupport* t)
   {
     bsy((gn*)t);
   }
@@ -3238,7 +3238,7 @@ internal partial class Module1
   [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
   [SecurityCritical]
   [System.Diagnostics.DebuggerStepThrough]
-  internal static unsafe void bsw(b.LanguageSupport* t)
+  internal static unsafe void bsw(ModuleSupport.LanguageSupport* t)
   {
     bool bIncremented = false;
     RuntimeHelpers.PrepareConstrainedRegions();
@@ -3505,7 +3505,7 @@ internal partial class Module1
   [System.Diagnostics.DebuggerStepThrough]
   internal static ModuleHandle btq()
   {
-    return typeof(b.ThisModule).Module.ModuleHandle;
+    return typeof(ModuleSupport.ThisModule).Module.ModuleHandle;
   }
 
   [SecurityCritical]

@@ -1,4 +1,3 @@
-global using b = ModuleSupport;
 using System;
 using System.Runtime.CompilerServices;
 
