@@ -57,9 +57,9 @@ internal partial class Module1
   // +20 location, +24 name.
   internal static unsafe CDotNetAssembly* bel(CDotNetAssembly* t, Assembly gcAssembly)
   {
-    bfb((fg*)((nint)t + 4));
-    bfd((fg*)((nint)t + 4), gcAssembly);
-    bfg((fh*)((nint)t + 8), null);
+    bfb((GCRootAssembly*)((nint)t + 4));
+    bfd((GCRootAssembly*)((nint)t + 4), gcAssembly);
+    bfg((GCRootModuleArray*)((nint)t + 8), null);
     for (int nOffset = 12; nOffset <= 24; nOffset += 4)
       bvz((CTString*)((nint)t + nOffset));
     aza((CTString*)((nint)t + 24), gcAssembly.GetName().Name);
@@ -70,8 +70,8 @@ internal partial class Module1
   {
     for (int nOffset = 12; nOffset <= 24; nOffset += 4)
       bwe((CTString*)((nint)t + nOffset));
-    bfh((fh*)((nint)t + 8));
-    bfc((fg*)((nint)t + 4));
+    bfh((GCRootModuleArray*)((nint)t + 8));
+    bfc((GCRootAssembly*)((nint)t + 4));
   }
 
   internal static unsafe CDotNetType* bew(CDotNetAssembly* t, char* pszTypeName)
@@ -85,24 +85,24 @@ internal partial class Module1
 
   internal static unsafe int bet(CDotNetAssembly* t)
   {
-    if (bfj((fh*)((nint)t + 8)) == null)
-      bfi((fh*)((nint)t + 8), bfe((fg*)((nint)t + 4)).GetModules());
-    int nResult = bfk((fh*)((nint)t + 8)).Length;
+    if (bfj((GCRootModuleArray*)((nint)t + 8)) == null)
+      bfi((GCRootModuleArray*)((nint)t + 8), bfe((GCRootAssembly*)((nint)t + 4)).GetModules());
+    int nResult = bfk((GCRootModuleArray*)((nint)t + 8)).Length;
     return nResult;
   }
 
   internal static unsafe CDotNetModule* beu(CDotNetAssembly* t, int nIndex)
   {
     bet(t);
-    CDotNetModule* pDotNetModule = bmx((CDotNetModule*)@new(12u), bfk((fh*)((nint)t + 8))[nIndex]);
+    CDotNetModule* pDotNetModule = bmx((CDotNetModule*)@new(12u), bfk((GCRootModuleArray*)((nint)t + 8))[nIndex]);
     return pDotNetModule;
   }
 
   // CDotNetModule: +4 the module, +8 its name.
   internal static unsafe CDotNetModule* bmx(CDotNetModule* t, Module gcModule)
   {
-    bnh((gf*)((nint)t + 4));
-    bnj((gf*)((nint)t + 4), gcModule);
+    bnh((GCRootModule*)((nint)t + 4));
+    bnj((GCRootModule*)((nint)t + 4), gcModule);
     bvz((CTString*)((nint)t + 8));
     return t;
   }
@@ -110,7 +110,7 @@ internal partial class Module1
   internal static unsafe void bmz(CDotNetModule* t)
   {
     bwe((CTString*)((nint)t + 8));
-    bni((gf*)((nint)t + 4));
+    bni((GCRootModule*)((nint)t + 4));
   }
 
   // CDotNetFinder: +4 the assembly infos of a folder.

@@ -10,8 +10,8 @@ internal partial class Module1
   internal static unsafe CDotNetInstance* bjc(CDotNetInstance* t, object gcObjet)
   {
     *(int*)((nint)t + 8) = 1;
-    bjj((z*)((nint)t + 12));
-    bjl((z*)((nint)t + 12), gcObjet);
+    bjj((GCRootObject*)((nint)t + 12));
+    bjl((GCRootObject*)((nint)t + 12), gcObjet);
     return t;
   }
 
@@ -92,8 +92,8 @@ internal partial class Module1
   internal static unsafe CDotNetException* bmc(CDotNetException* t, Exception gcException)
   {
     *(int*)((nint)t + 4) = 1;
-    bmo((gd*)((nint)t + 16));
-    bmq((gd*)((nint)t + 16), gcException);
+    bmo((GCRootException*)((nint)t + 16));
+    bmq((GCRootException*)((nint)t + 16), gcException);
     return t;
   }
 
@@ -140,8 +140,8 @@ internal partial class Module1
   // CDotNetStream: +12 the stream, +16 its name.
   internal static unsafe CDotNetStream* bot(CDotNetStream* t, Stream gcStream)
   {
-    bpc((gi*)((nint)t + 12));
-    bpe((gi*)((nint)t + 12), gcStream);
+    bpc((GCRootStream*)((nint)t + 12));
+    bpe((GCRootStream*)((nint)t + 12), gcStream);
     bvz((CTString*)((nint)t + 16));
     FileStream gcFileStream = gcStream as FileStream;
     aza((CTString*)((nint)t + 16), gcFileStream != null ? gcFileStream.Name : gcStream.GetType().Name);
@@ -174,7 +174,7 @@ internal partial class Module1
     Type[] gcTabTypes = brf(t, pclPile, nNbParamPile, pstOperation);
     if (gcTabTypes != null)
     {
-      foreach (ConstructorInfo gcConstructor in brj((x*)((nint)t + 12)).GetConstructors())
+      foreach (ConstructorInfo gcConstructor in brj((GCRootType*)((nint)t + 12)).GetConstructors())
       {
         int nFit = bqs(gcConstructor.GetParameters(), gcTabTypes);
         if (nFit > nBest)
@@ -185,7 +185,7 @@ internal partial class Module1
       }
     }
     if ((object)gcResult == null)
-      ayx((CXError*)*(int*)((nint)pstOperation + 8), "No constructor of " + brj((x*)((nint)t + 12)).FullName + " fits the parameters.");
+      ayx((CXError*)*(int*)((nint)pstOperation + 8), "No constructor of " + brj((GCRootType*)((nint)t + 12)).FullName + " fits the parameters.");
     return gcResult;
   }
 
@@ -193,7 +193,7 @@ internal partial class Module1
   {
     MethodInfo gcResult = null;
     if (tabTypeParametre != null)
-      gcResult = brj((x*)((nint)t + 12)).GetMethod(azb((char*)*(int*)((nint)pstMethode + 4)), cnTousLesMembres, null, tabTypeParametre, null);
+      gcResult = brj((GCRootType*)((nint)t + 12)).GetMethod(azb((char*)*(int*)((nint)pstMethode + 4)), cnTousLesMembres, null, tabTypeParametre, null);
     return gcResult;
   }
 
@@ -225,7 +225,7 @@ internal partial class Module1
       }
     }
     if ((object)gcResult == null)
-      ayx((CXError*)*(int*)((nint)pstOperation + 8), "No method " + brj((x*)((nint)t + 12)).FullName + "." + gcNomMethode + " fits the parameters.");
+      ayx((CXError*)*(int*)((nint)pstOperation + 8), "No method " + brj((GCRootType*)((nint)t + 12)).FullName + "." + gcNomMethode + " fits the parameters.");
     return gcResult;
   }
 
@@ -238,7 +238,7 @@ internal partial class Module1
     {
       int nTypeLen = bql(pszCurType);
       string gcTypeName = new string(pszCurType, 0, nTypeLen).Trim();
-      Type gcType = Type.GetType(gcTypeName) ?? brj((x*)((nint)t + 12)).Assembly.GetType(gcTypeName);
+      Type gcType = Type.GetType(gcTypeName) ?? brj((GCRootType*)((nint)t + 12)).Assembly.GetType(gcTypeName);
       foreach (Assembly gcAssembly in AppDomain.CurrentDomain.GetAssemblies())
         gcType = gcType ?? gcAssembly.GetType(gcTypeName);
       if ((object)gcType == null)

@@ -12,11 +12,11 @@ internal partial class Module1
   internal static unsafe CDotNetType* bpj(CDotNetType* t, Type gcType)
   {
     *(int*)((nint)t + 4) = 1;
-    azn((x*)((nint)t + 12), gcType);
+    azn((GCRootType*)((nint)t + 12), gcType);
     bvu((w*)((nint)t + 16), 0);
     bvz((CTString*)((nint)t + 20));
     *(int*)((nint)t + 24) = 0;
-    azp((y*)((nint)t + 28), null);
+    azp((GCRootMethodInfoArray*)((nint)t + 28), null);
     return t;
   }
 
@@ -48,37 +48,37 @@ internal partial class Module1
 
   internal static unsafe CDotNetConstructor* bqb(CDotNetType* t, int nIndex)
   {
-    ConstructorInfo gcConstructor = brj((x*)((nint)t - 8 + 12)).GetConstructors(cnTousLesMembres)[nIndex];
+    ConstructorInfo gcConstructor = brj((GCRootType*)((nint)t - 8 + 12)).GetConstructors(cnTousLesMembres)[nIndex];
     CDotNetConstructor* pDotNetConstructor = bfn((CDotNetConstructor*)@new(16u), gcConstructor);
     return pDotNetConstructor;
   }
 
   internal static unsafe CDotNetField* bpv(CDotNetType* t, int nIndex)
   {
-    FieldInfo gcField = brj((x*)((nint)t - 8 + 12)).GetFields(cnTousLesMembres)[nIndex];
+    FieldInfo gcField = brj((GCRootType*)((nint)t - 8 + 12)).GetFields(cnTousLesMembres)[nIndex];
     CDotNetField* pDotNetField = (CDotNetField*)@new(20u);
-    bhl((fq*)((nint)pDotNetField + 4));
-    bhn((fq*)((nint)pDotNetField + 4), gcField);
+    bhl((GCRootFieldInfo*)((nint)pDotNetField + 4));
+    bhn((GCRootFieldInfo*)((nint)pDotNetField + 4), gcField);
     bmy((CTString*)((nint)pDotNetField + 8));
     return pDotNetField;
   }
 
   internal static unsafe CDotNetProperty* bpx(CDotNetType* t, int nIndex)
   {
-    PropertyInfo gcProperty = brj((x*)((nint)t - 8 + 12)).GetProperties(cnTousLesMembres)[nIndex];
+    PropertyInfo gcProperty = brj((GCRootType*)((nint)t - 8 + 12)).GetProperties(cnTousLesMembres)[nIndex];
     CDotNetProperty* pDotNetProperty = (CDotNetProperty*)@new(20u);
-    bom((gh*)((nint)pDotNetProperty + 4));
-    boo((gh*)((nint)pDotNetProperty + 4), gcProperty);
+    bom((GCRootPropertyInfo*)((nint)pDotNetProperty + 4));
+    boo((GCRootPropertyInfo*)((nint)pDotNetProperty + 4), gcProperty);
     bmy((CTString*)((nint)pDotNetProperty + 8));
     return pDotNetProperty;
   }
 
   internal static unsafe CDotNetParameter* blt(CDotNetMethod* t, int nIndex)
   {
-    ParameterInfo gcParameter = bmn((gc*)((nint)t + 4)).GetParameters()[nIndex];
+    ParameterInfo gcParameter = bmn((GCRootMethodInfo*)((nint)t + 4)).GetParameters()[nIndex];
     CDotNetParameter* pDotNetParameter = (CDotNetParameter*)@new(20u);
-    bnu((gg*)((nint)pDotNetParameter + 4));
-    bnw((gg*)((nint)pDotNetParameter + 4), gcParameter);
+    bnu((GCRootParameterInfo*)((nint)pDotNetParameter + 4));
+    bnw((GCRootParameterInfo*)((nint)pDotNetParameter + 4), gcParameter);
     bmy((CTString*)((nint)pDotNetParameter + 8));
     return pDotNetParameter;
   }
@@ -100,8 +100,8 @@ internal partial class Module1
   // +24 the key's parameters.
   internal static unsafe CDotNetMethod* blc(CDotNetMethod* t, MethodInfo gcMethod)
   {
-    bmj((gc*)((nint)t + 4));
-    bml((gc*)((nint)t + 4), gcMethod);
+    bmj((GCRootMethodInfo*)((nint)t + 4));
+    bml((GCRootMethodInfo*)((nint)t + 4), gcMethod);
     bmy((CTString*)((nint)t + 8));
     bvz((CTString*)((nint)t + 20));
     *(int*)((nint)t + 24) = 0;
@@ -112,14 +112,14 @@ internal partial class Module1
   {
     bwe((CTString*)((nint)t + 20));
     bmf((CTString*)((nint)t + 8));
-    bmk((gc*)((nint)t + 4));
+    bmk((GCRootMethodInfo*)((nint)t + 4));
   }
 
   // CDotNetConstructor: +4 the constructor, +8 key, +12 the key's parameters.
   internal static unsafe CDotNetConstructor* bfn(CDotNetConstructor* t, ConstructorInfo gcConstructor)
   {
-    bfy((fi*)((nint)t + 4));
-    bga((fi*)((nint)t + 4), gcConstructor);
+    bfy((GCRootConstructorInfo*)((nint)t + 4));
+    bga((GCRootConstructorInfo*)((nint)t + 4), gcConstructor);
     bvz((CTString*)((nint)t + 8));
     *(int*)((nint)t + 12) = 0;
     return t;
@@ -128,25 +128,25 @@ internal partial class Module1
   internal static unsafe void bfp(CDotNetConstructor* t)
   {
     bwe((CTString*)((nint)t + 8));
-    bfz((fi*)((nint)t + 4));
+    bfz((GCRootConstructorInfo*)((nint)t + 4));
   }
 
   // CDotNetField, CDotNetProperty, CDotNetParameter: +4 the member, +8 its three strings.
   internal static unsafe void bhd(CDotNetField* t)
   {
     bmf((CTString*)((nint)t + 8));
-    bhm((fq*)((nint)t + 4));
+    bhm((GCRootFieldInfo*)((nint)t + 4));
   }
 
   internal static unsafe void boc(CDotNetProperty* t)
   {
     bmf((CTString*)((nint)t + 8));
-    bon((gh*)((nint)t + 4));
+    bon((GCRootPropertyInfo*)((nint)t + 4));
   }
 
   internal static unsafe void bnp(CDotNetParameter* t)
   {
     bmf((CTString*)((nint)t + 8));
-    bnv((gg*)((nint)t + 4));
+    bnv((GCRootParameterInfo*)((nint)t + 4));
   }
 }

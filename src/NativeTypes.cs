@@ -27,24 +27,24 @@ internal struct CDotNetFinder
 {
   internal struct CAssemblyInfo { }
 }
-internal struct x { }
-internal struct y { }
-internal struct z { }
-internal struct fg { }
-internal struct fh { }
-internal struct fi { }
 internal struct fl { }
 internal struct fm { }
 internal struct fn { }
-internal struct fq { }
-internal struct fy { }
-internal struct gc { }
-internal struct gd { }
-internal struct gf { }
-internal struct gg { }
-internal struct gh { }
-internal struct gi { }
-internal struct gn { }
+internal struct GCRootType { }
+internal struct GCRootMethodInfoArray { }
+internal struct GCRootObject { }
+internal struct GCRootAssembly { }
+internal struct GCRootModuleArray { }
+internal struct GCRootConstructorInfo { }
+internal struct GCRootFieldInfo { }
+internal struct GCRootTypeArray { }
+internal struct GCRootMethodInfo { }
+internal struct GCRootException { }
+internal struct GCRootModule { }
+internal struct GCRootParameterInfo { }
+internal struct GCRootPropertyInfo { }
+internal struct GCRootStream { }
+internal struct GCRootString { }
 
 namespace WLangage.Runtime
 {

@@ -965,7 +965,7 @@ internal partial class Module1
 
   internal static unsafe object aym(CDotNetInstance* t)
   {
-    object gcObjet = azr((z*)((nint)t + 12));
+    object gcObjet = azr((GCRootObject*)((nint)t + 12));
     return gcObjet;
   }
 
@@ -1189,7 +1189,7 @@ internal partial class Module1
     return pBaseArray;
   }
 
-  internal static unsafe x* azn(x* t, Type gcType)
+  internal static unsafe GCRootType* azn(GCRootType* t, Type gcType)
   {
     IntPtr gcIntPtr = (IntPtr)GCHandle.Alloc((object)gcType);
     *(int*)t = (int)gcIntPtr.ToPointer();
@@ -1198,7 +1198,7 @@ internal partial class Module1
 
   [SecurityCritical]
   [System.Diagnostics.DebuggerStepThrough]
-  internal static unsafe void azo(x* t)
+  internal static unsafe void azo(GCRootType* t)
   {
     nint gcIntPtr = new IntPtr(*(int*)t);
     GCHandle gcHandle = (GCHandle)gcIntPtr;
@@ -1206,7 +1206,7 @@ internal partial class Module1
     *(int*)t = 0;
   }
 
-  internal static unsafe y* azp(y* t, MethodInfo[] gcTabMethodInfo)
+  internal static unsafe GCRootMethodInfoArray* azp(GCRootMethodInfoArray* t, MethodInfo[] gcTabMethodInfo)
   {
     IntPtr gcIntPtr = (IntPtr)GCHandle.Alloc((object)gcTabMethodInfo);
     *(int*)t = (int)gcIntPtr.ToPointer();
@@ -1215,7 +1215,7 @@ internal partial class Module1
 
   [SecurityCritical]
   [System.Diagnostics.DebuggerStepThrough]
-  internal static unsafe void azq(y* t)
+  internal static unsafe void azq(GCRootMethodInfoArray* t)
   {
     nint gcIntPtr = new IntPtr(*(int*)t);
     GCHandle gcHandle = (GCHandle)gcIntPtr;
@@ -1224,7 +1224,7 @@ internal partial class Module1
   }
 
   [SecuritySafeCritical]
-  internal static unsafe object azr(z* t)
+  internal static unsafe object azr(GCRootObject* t)
   {
     object gcTarget;
     nint gcIntPtr = new IntPtr(*(int*)t);
@@ -1275,7 +1275,7 @@ internal partial class Module1
     gcszLocation = null;
     if (bvm((CTString*)((nint)t + 20)) != 0)
     {
-      gcAssembly = bfe((fg*)((nint)t + 4));
+      gcAssembly = bfe((GCRootAssembly*)((nint)t + 4));
       gcszLocation = gcAssembly.Location;
       aza((CTString*)((nint)t + 20), gcszLocation);
     }
@@ -1290,7 +1290,7 @@ internal partial class Module1
     gcszFullName = null;
     if (bvm((CTString*)((nint)t + 12)) != 0)
     {
-      gcAssembly = bfe((fg*)((nint)t + 4));
+      gcAssembly = bfe((GCRootAssembly*)((nint)t + 4));
       gcszFullName = gcAssembly.FullName;
       aza((CTString*)((nint)t + 12), gcszFullName);
     }
@@ -1303,7 +1303,7 @@ internal partial class Module1
     Assembly gcAssembly = null;
     if (bvm((CTString*)((nint)t + 16)) != 0)
     {
-      gcAssembly = bfe((fg*)((nint)t + 4));
+      gcAssembly = bfe((GCRootAssembly*)((nint)t + 4));
       aza((CTString*)((nint)t + 16), gcAssembly.ImageRuntimeVersion);
     }
     char* pszRuntimeVersion = bwa((CTString*)((nint)t + 16));
@@ -1320,7 +1320,7 @@ internal partial class Module1
   internal static unsafe Type bev(CDotNetAssembly* t, char* pszTypeName)
   {
     string gcTypeName = new string(pszTypeName);
-    Assembly gcAssembly = bff((fg*)((nint)t + 4));
+    Assembly gcAssembly = bff((GCRootAssembly*)((nint)t + 4));
     Type gcType = gcAssembly.GetType(gcTypeName);
     return gcType;
   }
@@ -1338,7 +1338,7 @@ internal partial class Module1
 
   [SecuritySafeCritical]
   [System.Diagnostics.DebuggerStepThrough]
-  internal static unsafe fg* bfb(fg* t)
+  internal static unsafe GCRootAssembly* bfb(GCRootAssembly* t)
   {
     IntPtr gcIntPtr = (IntPtr)GCHandle.Alloc((object)null);
     *(int*)t = (int)gcIntPtr.ToPointer();
@@ -1347,7 +1347,7 @@ internal partial class Module1
 
   [SecurityCritical]
   [System.Diagnostics.DebuggerStepThrough]
-  internal static unsafe void bfc(fg* t)
+  internal static unsafe void bfc(GCRootAssembly* t)
   {
     nint gcIntPtr = new IntPtr(*(int*)t);
     GCHandle gcHandle = (GCHandle)gcIntPtr;
@@ -1357,7 +1357,7 @@ internal partial class Module1
 
   [SecurityCritical]
   [System.Diagnostics.DebuggerStepThrough]
-  internal static unsafe fg* bfd(fg* t, Assembly gcAssembly)
+  internal static unsafe GCRootAssembly* bfd(GCRootAssembly* t, Assembly gcAssembly)
   {
     nint gcIntPtr = new IntPtr(*(int*)t);
     GCHandle gcHandle = (GCHandle)gcIntPtr;
@@ -1366,7 +1366,7 @@ internal partial class Module1
   }
 
   [SecuritySafeCritical]
-  internal static unsafe Assembly bfe(fg* t)
+  internal static unsafe Assembly bfe(GCRootAssembly* t)
   {
     Assembly gcAssemblyLocal;
     nint gcIntPtr = new IntPtr(*(int*)t);
@@ -1376,7 +1376,7 @@ internal partial class Module1
   }
 
   [SecuritySafeCritical]
-  internal static unsafe Assembly bff(fg* t)
+  internal static unsafe Assembly bff(GCRootAssembly* t)
   {
     Assembly gcAssemblyLocal;
     nint gcIntPtr = new IntPtr(*(int*)t);
@@ -1385,7 +1385,7 @@ internal partial class Module1
     return gcAssemblyLocal;
   }
 
-  internal static unsafe fh* bfg(fh* t, Module[] gcTabModule)
+  internal static unsafe GCRootModuleArray* bfg(GCRootModuleArray* t, Module[] gcTabModule)
   {
     IntPtr gcIntPtr = (IntPtr)GCHandle.Alloc((object)gcTabModule);
     *(int*)t = (int)gcIntPtr.ToPointer();
@@ -1394,7 +1394,7 @@ internal partial class Module1
 
   [SecurityCritical]
   [System.Diagnostics.DebuggerStepThrough]
-  internal static unsafe void bfh(fh* t)
+  internal static unsafe void bfh(GCRootModuleArray* t)
   {
     nint gcIntPtr = new IntPtr(*(int*)t);
     GCHandle gcHandle = (GCHandle)gcIntPtr;
@@ -1404,7 +1404,7 @@ internal partial class Module1
 
   [SecurityCritical]
   [System.Diagnostics.DebuggerStepThrough]
-  internal static unsafe fh* bfi(fh* t, Module[] gcTabModule)
+  internal static unsafe GCRootModuleArray* bfi(GCRootModuleArray* t, Module[] gcTabModule)
   {
     nint gcIntPtr = new IntPtr(*(int*)t);
     GCHandle gcHandle = (GCHandle)gcIntPtr;
@@ -1413,7 +1413,7 @@ internal partial class Module1
   }
 
   [SecuritySafeCritical]
-  internal static unsafe Module[] bfj(fh* t)
+  internal static unsafe Module[] bfj(GCRootModuleArray* t)
   {
     Module[] gcTabModuleLocal;
     nint gcIntPtr = new IntPtr(*(int*)t);
@@ -1423,7 +1423,7 @@ internal partial class Module1
   }
 
   [SecuritySafeCritical]
-  internal static unsafe Module[] bfk(fh* t)
+  internal static unsafe Module[] bfk(GCRootModuleArray* t)
   {
     Module[] gcTabModuleLocal;
     nint gcIntPtr = new IntPtr(*(int*)t);
@@ -1455,43 +1455,43 @@ internal partial class Module1
 
   internal static unsafe int bfr(CDotNetConstructor* t)
   {
-    int nResult = ((Array)bgb((fi*)((nint)t + 4)).GetParameters()).Length;
+    int nResult = ((Array)bgb((GCRootConstructorInfo*)((nint)t + 4)).GetParameters()).Length;
     return nResult;
   }
 
   internal static unsafe int bft(CDotNetConstructor* t)
   {
-    int nResult = bgb((fi*)((nint)t + 4)).IsVirtual ? 1 : 0;
+    int nResult = bgb((GCRootConstructorInfo*)((nint)t + 4)).IsVirtual ? 1 : 0;
     return nResult;
   }
 
   internal static unsafe int bfu(CDotNetConstructor* t)
   {
-    int nResult = bgb((fi*)((nint)t + 4)).IsStatic ? 1 : 0;
+    int nResult = bgb((GCRootConstructorInfo*)((nint)t + 4)).IsStatic ? 1 : 0;
     return nResult;
   }
 
   internal static unsafe int bfv(CDotNetConstructor* t)
   {
-    int nResult = bgb((fi*)((nint)t + 4)).IsPrivate ? 1 : 0;
+    int nResult = bgb((GCRootConstructorInfo*)((nint)t + 4)).IsPrivate ? 1 : 0;
     return nResult;
   }
 
   internal static unsafe int bfw(CDotNetConstructor* t)
   {
-    int nResult = bgb((fi*)((nint)t + 4)).IsPublic ? 1 : 0;
+    int nResult = bgb((GCRootConstructorInfo*)((nint)t + 4)).IsPublic ? 1 : 0;
     return nResult;
   }
 
   internal static unsafe int bfx(CDotNetConstructor* t)
   {
-    int nResult = bgb((fi*)((nint)t + 4)).IsConstructor ? 1 : 0;
+    int nResult = bgb((GCRootConstructorInfo*)((nint)t + 4)).IsConstructor ? 1 : 0;
     return nResult;
   }
 
   [SecuritySafeCritical]
   [System.Diagnostics.DebuggerStepThrough]
-  internal static unsafe fi* bfy(fi* t)
+  internal static unsafe GCRootConstructorInfo* bfy(GCRootConstructorInfo* t)
   {
     IntPtr gcIntPtr = (IntPtr)GCHandle.Alloc((object)null);
     *(int*)t = (int)gcIntPtr.ToPointer();
@@ -1500,7 +1500,7 @@ internal partial class Module1
 
   [SecurityCritical]
   [System.Diagnostics.DebuggerStepThrough]
-  internal static unsafe void bfz(fi* t)
+  internal static unsafe void bfz(GCRootConstructorInfo* t)
   {
     nint gcIntPtr = new IntPtr(*(int*)t);
     GCHandle gcHandle = (GCHandle)gcIntPtr;
@@ -1510,7 +1510,7 @@ internal partial class Module1
 
   [SecurityCritical]
   [System.Diagnostics.DebuggerStepThrough]
-  internal static unsafe fi* bga(fi* t, ConstructorInfo gcConstructorInfo)
+  internal static unsafe GCRootConstructorInfo* bga(GCRootConstructorInfo* t, ConstructorInfo gcConstructorInfo)
   {
     nint gcIntPtr = new IntPtr(*(int*)t);
     GCHandle gcHandle = (GCHandle)gcIntPtr;
@@ -1519,7 +1519,7 @@ internal partial class Module1
   }
 
   [SecuritySafeCritical]
-  internal static unsafe ConstructorInfo bgb(fi* t)
+  internal static unsafe ConstructorInfo bgb(GCRootConstructorInfo* t)
   {
     ConstructorInfo gcConstructorInfoLocal;
     nint gcIntPtr = new IntPtr(*(int*)t);
@@ -1626,7 +1626,7 @@ internal partial class Module1
     char* pszFieldName;
     if (bvm((CTString*)((nint)t + 8)) != 0)
     {
-      pszFieldName = (char*)Marshal.StringToHGlobalUni(bho((fq*)((nint)t + 4)).Name);
+      pszFieldName = (char*)Marshal.StringToHGlobalUni(bho((GCRootFieldInfo*)((nint)t + 4)).Name);
       caq((CTString*)((nint)t + 8), pszFieldName);
       nint gcIntPtr = new IntPtr((void*)pszFieldName);
       Marshal.FreeHGlobal(gcIntPtr);
@@ -1640,7 +1640,7 @@ internal partial class Module1
     char* pszType;
     if (bvm((CTString*)((nint)t + 12)) != 0)
     {
-      pszType = (char*)Marshal.StringToHGlobalUni(bho((fq*)((nint)t + 4)).FieldType.Name);
+      pszType = (char*)Marshal.StringToHGlobalUni(bho((GCRootFieldInfo*)((nint)t + 4)).FieldType.Name);
       caq((CTString*)((nint)t + 12), pszType);
       nint gcIntPtr = new IntPtr((void*)pszType);
       Marshal.FreeHGlobal(gcIntPtr);
@@ -1654,7 +1654,7 @@ internal partial class Module1
     char* pszTypeFullName;
     if (bvm((CTString*)((nint)t + 16)) != 0)
     {
-      pszTypeFullName = (char*)Marshal.StringToHGlobalUni(bho((fq*)((nint)t + 4)).FieldType.FullName);
+      pszTypeFullName = (char*)Marshal.StringToHGlobalUni(bho((GCRootFieldInfo*)((nint)t + 4)).FieldType.FullName);
       caq((CTString*)((nint)t + 16), pszTypeFullName);
       nint gcIntPtr = new IntPtr((void*)pszTypeFullName);
       Marshal.FreeHGlobal(gcIntPtr);
@@ -1665,25 +1665,25 @@ internal partial class Module1
 
   internal static unsafe int bhi(CDotNetField* t)
   {
-    int nResult = bho((fq*)((nint)t + 4)).IsStatic ? 1 : 0;
+    int nResult = bho((GCRootFieldInfo*)((nint)t + 4)).IsStatic ? 1 : 0;
     return nResult;
   }
 
   internal static unsafe int bhj(CDotNetField* t)
   {
-    int nResult = bho((fq*)((nint)t + 4)).IsPrivate ? 1 : 0;
+    int nResult = bho((GCRootFieldInfo*)((nint)t + 4)).IsPrivate ? 1 : 0;
     return nResult;
   }
 
   internal static unsafe int bhk(CDotNetField* t)
   {
-    int nResult = bho((fq*)((nint)t + 4)).IsPublic ? 1 : 0;
+    int nResult = bho((GCRootFieldInfo*)((nint)t + 4)).IsPublic ? 1 : 0;
     return nResult;
   }
 
   [SecuritySafeCritical]
   [System.Diagnostics.DebuggerStepThrough]
-  internal static unsafe fq* bhl(fq* t)
+  internal static unsafe GCRootFieldInfo* bhl(GCRootFieldInfo* t)
   {
     IntPtr gcIntPtr = (IntPtr)GCHandle.Alloc((object)null);
     *(int*)t = (int)gcIntPtr.ToPointer();
@@ -1692,7 +1692,7 @@ internal partial class Module1
 
   [SecurityCritical]
   [System.Diagnostics.DebuggerStepThrough]
-  internal static unsafe void bhm(fq* t)
+  internal static unsafe void bhm(GCRootFieldInfo* t)
   {
     nint gcIntPtr = new IntPtr(*(int*)t);
     GCHandle gcHandle = (GCHandle)gcIntPtr;
@@ -1702,7 +1702,7 @@ internal partial class Module1
 
   [SecurityCritical]
   [System.Diagnostics.DebuggerStepThrough]
-  internal static unsafe fq* bhn(fq* t, FieldInfo gcField)
+  internal static unsafe GCRootFieldInfo* bhn(GCRootFieldInfo* t, FieldInfo gcField)
   {
     nint gcIntPtr = new IntPtr(*(int*)t);
     GCHandle gcHandle = (GCHandle)gcIntPtr;
@@ -1711,7 +1711,7 @@ internal partial class Module1
   }
 
   [SecuritySafeCritical]
-  internal static unsafe FieldInfo bho(fq* t)
+  internal static unsafe FieldInfo bho(GCRootFieldInfo* t)
   {
     FieldInfo gcFieldLocal;
     nint gcIntPtr = new IntPtr(*(int*)t);
@@ -1809,7 +1809,7 @@ internal partial class Module1
 
   internal static unsafe int biz(CDotNetInstance* t, STOperationDotNet* pstOperation)
   {
-    bjl((z*)((nint)t + 12), null);
+    bjl((GCRootObject*)((nint)t + 12), null);
     int nResult = 1;
     return nResult;
   }
@@ -1822,7 +1822,7 @@ internal partial class Module1
 
   [SecuritySafeCritical]
   [System.Diagnostics.DebuggerStepThrough]
-  internal static unsafe z* bjj(z* t)
+  internal static unsafe GCRootObject* bjj(GCRootObject* t)
   {
     IntPtr gcIntPtr = (IntPtr)GCHandle.Alloc((object)null);
     *(int*)t = (int)gcIntPtr.ToPointer();
@@ -1831,7 +1831,7 @@ internal partial class Module1
 
   [SecurityCritical]
   [System.Diagnostics.DebuggerStepThrough]
-  internal static unsafe void bjk(z* t)
+  internal static unsafe void bjk(GCRootObject* t)
   {
     nint gcIntPtr = new IntPtr(*(int*)t);
     GCHandle gcHandle = (GCHandle)gcIntPtr;
@@ -1841,7 +1841,7 @@ internal partial class Module1
 
   [SecurityCritical]
   [System.Diagnostics.DebuggerStepThrough]
-  internal static unsafe z* bjl(z* t, object gcObjet)
+  internal static unsafe GCRootObject* bjl(GCRootObject* t, object gcObjet)
   {
     nint gcIntPtr = new IntPtr(*(int*)t);
     GCHandle gcHandle = (GCHandle)gcIntPtr;
@@ -1857,7 +1857,7 @@ internal partial class Module1
 
   internal static unsafe Type bjo(CDotNetType* t)
   {
-    Type gcType = bkm((x*)((nint)t + 12));
+    Type gcType = bkm((GCRootType*)((nint)t + 12));
     return gcType;
   }
 
@@ -1934,7 +1934,7 @@ internal partial class Module1
   }
 
   [SecuritySafeCritical]
-  internal static unsafe Type bkm(x* t)
+  internal static unsafe Type bkm(GCRootType* t)
   {
     Type gcType;
     nint gcIntPtr = new IntPtr(*(int*)t);
@@ -1943,7 +1943,7 @@ internal partial class Module1
     return gcType;
   }
 
-  internal static unsafe fy* bkn(fy* t, Type[] gcTabType)
+  internal static unsafe GCRootTypeArray* bkn(GCRootTypeArray* t, Type[] gcTabType)
   {
     IntPtr gcIntPtr = (IntPtr)GCHandle.Alloc((object)gcTabType);
     *(int*)t = (int)gcIntPtr.ToPointer();
@@ -1952,7 +1952,7 @@ internal partial class Module1
 
   [System.Diagnostics.DebuggerStepThrough]
   [SecurityCritical]
-  internal static unsafe void bko(fy* t)
+  internal static unsafe void bko(GCRootTypeArray* t)
   {
     nint gcIntPtr = new IntPtr(*(int*)t);
     GCHandle gcHandle = (GCHandle)gcIntPtr;
@@ -1961,7 +1961,7 @@ internal partial class Module1
   }
 
   [SecuritySafeCritical]
-  internal static unsafe Type[] bkp(fy* t)
+  internal static unsafe Type[] bkp(GCRootTypeArray* t)
   {
     Type[] gcTabType;
     nint gcIntPtr = new IntPtr(*(int*)t);
@@ -2040,7 +2040,7 @@ internal partial class Module1
     char* pszTypeName;
     if (bvm((CTString*)((nint)t + 8)) != 0)
     {
-      pszTypeName = (char*)Marshal.StringToHGlobalUni(bmn((gc*)((nint)t + 4)).Name);
+      pszTypeName = (char*)Marshal.StringToHGlobalUni(bmn((GCRootMethodInfo*)((nint)t + 4)).Name);
       caq((CTString*)((nint)t + 8), pszTypeName);
       nint gcIntPtr = new IntPtr((void*)pszTypeName);
       Marshal.FreeHGlobal(gcIntPtr);
@@ -2054,7 +2054,7 @@ internal partial class Module1
     char* pszReturnTypeName;
     if (bvm((CTString*)((nint)t + 12)) != 0)
     {
-      pszReturnTypeName = (char*)Marshal.StringToHGlobalUni(bmn((gc*)((nint)t + 4)).ReturnType.Name);
+      pszReturnTypeName = (char*)Marshal.StringToHGlobalUni(bmn((GCRootMethodInfo*)((nint)t + 4)).ReturnType.Name);
       caq((CTString*)((nint)t + 12), pszReturnTypeName);
       nint gcIntPtr = new IntPtr((void*)pszReturnTypeName);
       Marshal.FreeHGlobal(gcIntPtr);
@@ -2068,7 +2068,7 @@ internal partial class Module1
     char* pszReturnTypeFullName;
     if (bvm((CTString*)((nint)t + 16)) != 0)
     {
-      pszReturnTypeFullName = (char*)Marshal.StringToHGlobalUni(bmn((gc*)((nint)t + 4)).ReturnType.FullName);
+      pszReturnTypeFullName = (char*)Marshal.StringToHGlobalUni(bmn((GCRootMethodInfo*)((nint)t + 4)).ReturnType.FullName);
       caq((CTString*)((nint)t + 16), pszReturnTypeFullName);
       nint gcIntPtr = new IntPtr((void*)pszReturnTypeFullName);
       Marshal.FreeHGlobal(gcIntPtr);
@@ -2079,45 +2079,45 @@ internal partial class Module1
 
   internal static unsafe int blk(CDotNetMethod* t)
   {
-    int nResult = ((Array)bmn((gc*)((nint)t + 4)).GetParameters()).Length;
+    int nResult = ((Array)bmn((GCRootMethodInfo*)((nint)t + 4)).GetParameters()).Length;
     return nResult;
   }
 
   internal static unsafe int bln(CDotNetMethod* t)
   {
-    int nResult = bmn((gc*)((nint)t + 4)).IsVirtual ? 1 : 0;
+    int nResult = bmn((GCRootMethodInfo*)((nint)t + 4)).IsVirtual ? 1 : 0;
     return nResult;
   }
 
   internal static unsafe int blo(CDotNetMethod* t)
   {
-    int nResult = bmn((gc*)((nint)t + 4)).IsStatic ? 1 : 0;
+    int nResult = bmn((GCRootMethodInfo*)((nint)t + 4)).IsStatic ? 1 : 0;
     return nResult;
   }
 
   internal static unsafe int blp(CDotNetMethod* t)
   {
-    int nResult = bmn((gc*)((nint)t + 4)).IsPrivate ? 1 : 0;
+    int nResult = bmn((GCRootMethodInfo*)((nint)t + 4)).IsPrivate ? 1 : 0;
     return nResult;
   }
 
   internal static unsafe int blq(CDotNetMethod* t)
   {
-    int nResult = bmn((gc*)((nint)t + 4)).IsPublic ? 1 : 0;
+    int nResult = bmn((GCRootMethodInfo*)((nint)t + 4)).IsPublic ? 1 : 0;
     return nResult;
   }
 
   internal static unsafe int blr(CDotNetMethod* t)
   {
-    int nResult = bmn((gc*)((nint)t + 4)).IsGenericMethod ? 1 : 0;
+    int nResult = bmn((GCRootMethodInfo*)((nint)t + 4)).IsGenericMethod ? 1 : 0;
     return nResult;
   }
 
   internal static unsafe int bls(CDotNetMethod* t)
   {
     int nResult;
-    if (bmn((gc*)((nint)t + 4)).IsGenericMethod)
-      nResult = bmn((gc*)((nint)t + 4)).GetGenericArguments().Length;
+    if (bmn((GCRootMethodInfo*)((nint)t + 4)).IsGenericMethod)
+      nResult = bmn((GCRootMethodInfo*)((nint)t + 4)).GetGenericArguments().Length;
     else
       nResult = 0;
     return nResult;
@@ -2125,7 +2125,7 @@ internal partial class Module1
 
   internal static unsafe int blu(CDotNetMethod* t)
   {
-    int nResult = bmn((gc*)((nint)t + 4)).IsDefined(typeof(ExtensionAttribute), true) ? 1 : 0;
+    int nResult = bmn((GCRootMethodInfo*)((nint)t + 4)).IsDefined(typeof(ExtensionAttribute), true) ? 1 : 0;
     return nResult;
   }
 
@@ -2181,23 +2181,23 @@ internal partial class Module1
   internal static unsafe IDotNetInstance* bma(CDotNetException* t)
   {
     Exception gcInnerException;
-    if (bms((gd*)((nint)t - 8 + 16)).InnerException != null)
-      gcInnerException = bms((gd*)((nint)t - 8 + 16)).InnerException;
+    if (bms((GCRootException*)((nint)t - 8 + 16)).InnerException != null)
+      gcInnerException = bms((GCRootException*)((nint)t - 8 + 16)).InnerException;
     else
-      gcInnerException = bmr((gd*)((nint)t - 8 + 16));
+      gcInnerException = bmr((GCRootException*)((nint)t - 8 + 16));
     IDotNetInstance* piResult = bmg(gcInnerException);
     return piResult;
   }
 
   internal static unsafe IDotNetInstance* bmb(CDotNetException* t)
   {
-    IDotNetInstance* piResult = bmg(bmr((gd*)((nint)t - 8 + 16)));
+    IDotNetInstance* piResult = bmg(bmr((GCRootException*)((nint)t - 8 + 16)));
     return piResult;
   }
 
   [SecuritySafeCritical]
   [System.Diagnostics.DebuggerStepThrough]
-  internal static unsafe gc* bmj(gc* t)
+  internal static unsafe GCRootMethodInfo* bmj(GCRootMethodInfo* t)
   {
     IntPtr gcIntPtr = (IntPtr)GCHandle.Alloc((object)null);
     *(int*)t = (int)gcIntPtr.ToPointer();
@@ -2206,7 +2206,7 @@ internal partial class Module1
 
   [SecurityCritical]
   [System.Diagnostics.DebuggerStepThrough]
-  internal static unsafe void bmk(gc* t)
+  internal static unsafe void bmk(GCRootMethodInfo* t)
   {
     nint gcIntPtr = new IntPtr(*(int*)t);
     GCHandle gcHandle = (GCHandle)gcIntPtr;
@@ -2216,7 +2216,7 @@ internal partial class Module1
 
   [SecurityCritical]
   [System.Diagnostics.DebuggerStepThrough]
-  internal static unsafe gc* bml(gc* t, MethodInfo gcMethodInfo)
+  internal static unsafe GCRootMethodInfo* bml(GCRootMethodInfo* t, MethodInfo gcMethodInfo)
   {
     nint gcIntPtr = new IntPtr(*(int*)t);
     GCHandle gcHandle = (GCHandle)gcIntPtr;
@@ -2225,7 +2225,7 @@ internal partial class Module1
   }
 
   [SecuritySafeCritical]
-  internal static unsafe MethodInfo bmm(gc* t)
+  internal static unsafe MethodInfo bmm(GCRootMethodInfo* t)
   {
     MethodInfo gcMethodInfoLocal;
     nint gcIntPtr = new IntPtr(*(int*)t);
@@ -2235,7 +2235,7 @@ internal partial class Module1
   }
 
   [SecuritySafeCritical]
-  internal static unsafe MethodInfo bmn(gc* t)
+  internal static unsafe MethodInfo bmn(GCRootMethodInfo* t)
   {
     MethodInfo gcMethodInfoLocal;
     nint gcIntPtr = new IntPtr(*(int*)t);
@@ -2246,7 +2246,7 @@ internal partial class Module1
 
   [SecuritySafeCritical]
   [System.Diagnostics.DebuggerStepThrough]
-  internal static unsafe gd* bmo(gd* t)
+  internal static unsafe GCRootException* bmo(GCRootException* t)
   {
     IntPtr gcIntPtr = (IntPtr)GCHandle.Alloc((object)null);
     *(int*)t = (int)gcIntPtr.ToPointer();
@@ -2255,7 +2255,7 @@ internal partial class Module1
 
   [System.Diagnostics.DebuggerStepThrough]
   [SecurityCritical]
-  internal static unsafe void bmp(gd* t)
+  internal static unsafe void bmp(GCRootException* t)
   {
     nint gcIntPtr = new IntPtr(*(int*)t);
     GCHandle gcHandle = (GCHandle)gcIntPtr;
@@ -2265,7 +2265,7 @@ internal partial class Module1
 
   [System.Diagnostics.DebuggerStepThrough]
   [SecurityCritical]
-  internal static unsafe gd* bmq(gd* t, Exception gcExceptionCaught)
+  internal static unsafe GCRootException* bmq(GCRootException* t, Exception gcExceptionCaught)
   {
     nint gcIntPtr = new IntPtr(*(int*)t);
     GCHandle gcHandle = (GCHandle)gcIntPtr;
@@ -2274,7 +2274,7 @@ internal partial class Module1
   }
 
   [SecuritySafeCritical]
-  internal static unsafe Exception bmr(gd* t)
+  internal static unsafe Exception bmr(GCRootException* t)
   {
     Exception gcExceptionReturn;
     nint gcIntPtr = new IntPtr(*(int*)t);
@@ -2284,7 +2284,7 @@ internal partial class Module1
   }
 
   [SecuritySafeCritical]
-  internal static unsafe Exception bms(gd* t)
+  internal static unsafe Exception bms(GCRootException* t)
   {
     Exception gcExceptionLocal;
     nint gcIntPtr = new IntPtr(*(int*)t);
@@ -2310,14 +2310,14 @@ internal partial class Module1
   internal static unsafe char* bna(CDotNetModule* t)
   {
     if (bvm((CTString*)((nint)t + 8)) != 0)
-      aza((CTString*)((nint)t + 8), bnk((gf*)((nint)t + 4)).Name);
+      aza((CTString*)((nint)t + 8), bnk((GCRootModule*)((nint)t + 4)).Name);
     char* pszResult = bwa((CTString*)((nint)t + 8));
     return pszResult;
   }
 
   [SecuritySafeCritical]
   [System.Diagnostics.DebuggerStepThrough]
-  internal static unsafe gf* bnh(gf* t)
+  internal static unsafe GCRootModule* bnh(GCRootModule* t)
   {
     IntPtr gcIntPtr = (IntPtr)GCHandle.Alloc((object)null);
     *(int*)t = (int)gcIntPtr.ToPointer();
@@ -2326,7 +2326,7 @@ internal partial class Module1
 
   [SecurityCritical]
   [System.Diagnostics.DebuggerStepThrough]
-  internal static unsafe void bni(gf* t)
+  internal static unsafe void bni(GCRootModule* t)
   {
     nint gcIntPtr = new IntPtr(*(int*)t);
     GCHandle gcHandle = (GCHandle)gcIntPtr;
@@ -2336,7 +2336,7 @@ internal partial class Module1
 
   [System.Diagnostics.DebuggerStepThrough]
   [SecurityCritical]
-  internal static unsafe gf* bnj(gf* t, Module gcModule)
+  internal static unsafe GCRootModule* bnj(GCRootModule* t, Module gcModule)
   {
     nint gcIntPtr = new IntPtr(*(int*)t);
     GCHandle gcHandle = (GCHandle)gcIntPtr;
@@ -2345,7 +2345,7 @@ internal partial class Module1
   }
 
   [SecuritySafeCritical]
-  internal static unsafe Module bnk(gf* t)
+  internal static unsafe Module bnk(GCRootModule* t)
   {
     Module gcModule;
     nint gcIntPtr = new IntPtr(*(int*)t);
@@ -2373,7 +2373,7 @@ internal partial class Module1
     char* pszParameterName;
     if (bvm((CTString*)((nint)t + 8)) != 0)
     {
-      pszParameterName = (char*)Marshal.StringToHGlobalUni(bnx((gg*)((nint)t + 4)).Name);
+      pszParameterName = (char*)Marshal.StringToHGlobalUni(bnx((GCRootParameterInfo*)((nint)t + 4)).Name);
       caq((CTString*)((nint)t + 8), pszParameterName);
       nint gcIntPtr = new IntPtr((void*)pszParameterName);
       Marshal.FreeHGlobal(gcIntPtr);
@@ -2388,7 +2388,7 @@ internal partial class Module1
     Type gcTypeParameter = null;
     if (bvm((CTString*)((nint)t + 12)) != 0)
     {
-      gcTypeParameter = bnx((gg*)((nint)t + 4)).ParameterType;
+      gcTypeParameter = bnx((GCRootParameterInfo*)((nint)t + 4)).ParameterType;
       pszTypeParameterName = (char*)Marshal.StringToHGlobalUni(gcTypeParameter.Name);
       caq((CTString*)((nint)t + 12), pszTypeParameterName);
       nint gcIntPtr = new IntPtr((void*)pszTypeParameterName);
@@ -2404,7 +2404,7 @@ internal partial class Module1
     Type gcTypeParameter = null;
     if (bvm((CTString*)((nint)t + 16)) != 0)
     {
-      gcTypeParameter = bnx((gg*)((nint)t + 4)).ParameterType;
+      gcTypeParameter = bnx((GCRootParameterInfo*)((nint)t + 4)).ParameterType;
       pszTypeParameterFullName = (char*)Marshal.StringToHGlobalUni(gcTypeParameter.FullName);
       caq((CTString*)((nint)t + 16), pszTypeParameterFullName);
       nint gcIntPtr = new IntPtr((void*)pszTypeParameterFullName);
@@ -2416,7 +2416,7 @@ internal partial class Module1
 
   [SecuritySafeCritical]
   [System.Diagnostics.DebuggerStepThrough]
-  internal static unsafe gg* bnu(gg* t)
+  internal static unsafe GCRootParameterInfo* bnu(GCRootParameterInfo* t)
   {
     IntPtr gcIntPtr = (IntPtr)GCHandle.Alloc((object)null);
     *(int*)t = (int)gcIntPtr.ToPointer();
@@ -2425,7 +2425,7 @@ internal partial class Module1
 
   [SecurityCritical]
   [System.Diagnostics.DebuggerStepThrough]
-  internal static unsafe void bnv(gg* t)
+  internal static unsafe void bnv(GCRootParameterInfo* t)
   {
     nint gcIntPtr = new IntPtr(*(int*)t);
     GCHandle gcHandle = (GCHandle)gcIntPtr;
@@ -2435,7 +2435,7 @@ internal partial class Module1
 
   [SecurityCritical]
   [System.Diagnostics.DebuggerStepThrough]
-  internal static unsafe gg* bnw(gg* t, ParameterInfo gcParameter)
+  internal static unsafe GCRootParameterInfo* bnw(GCRootParameterInfo* t, ParameterInfo gcParameter)
   {
     nint gcIntPtr = new IntPtr(*(int*)t);
     GCHandle gcHandle = (GCHandle)gcIntPtr;
@@ -2444,7 +2444,7 @@ internal partial class Module1
   }
 
   [SecuritySafeCritical]
-  internal static unsafe ParameterInfo bnx(gg* t)
+  internal static unsafe ParameterInfo bnx(GCRootParameterInfo* t)
   {
     ParameterInfo gcParameterReturn;
     nint gcIntPtr = new IntPtr(*(int*)t);
@@ -2472,7 +2472,7 @@ internal partial class Module1
     char* pszPropertyName;
     if (bvm((CTString*)((nint)t + 8)) != 0)
     {
-      pszPropertyName = (char*)Marshal.StringToHGlobalUni(bop((gh*)((nint)t + 4)).Name);
+      pszPropertyName = (char*)Marshal.StringToHGlobalUni(bop((GCRootPropertyInfo*)((nint)t + 4)).Name);
       caq((CTString*)((nint)t + 8), pszPropertyName);
       nint gcIntPtr = new IntPtr((void*)pszPropertyName);
       Marshal.FreeHGlobal(gcIntPtr);
@@ -2486,7 +2486,7 @@ internal partial class Module1
     char* pszPropertyType;
     if (bvm((CTString*)((nint)t + 12)) != 0)
     {
-      pszPropertyType = (char*)Marshal.StringToHGlobalUni(bop((gh*)((nint)t + 4)).PropertyType.Name);
+      pszPropertyType = (char*)Marshal.StringToHGlobalUni(bop((GCRootPropertyInfo*)((nint)t + 4)).PropertyType.Name);
       caq((CTString*)((nint)t + 12), pszPropertyType);
       nint gcIntPtr = new IntPtr((void*)pszPropertyType);
       Marshal.FreeHGlobal(gcIntPtr);
@@ -2500,7 +2500,7 @@ internal partial class Module1
     char* pszPropertyTypeFullName;
     if (bvm((CTString*)((nint)t + 16)) != 0)
     {
-      pszPropertyTypeFullName = (char*)Marshal.StringToHGlobalUni(bop((gh*)((nint)t + 4)).PropertyType.FullName);
+      pszPropertyTypeFullName = (char*)Marshal.StringToHGlobalUni(bop((GCRootPropertyInfo*)((nint)t + 4)).PropertyType.FullName);
       caq((CTString*)((nint)t + 16), pszPropertyTypeFullName);
       nint gcIntPtr = new IntPtr((void*)pszPropertyTypeFullName);
       Marshal.FreeHGlobal(gcIntPtr);
@@ -2511,19 +2511,19 @@ internal partial class Module1
 
   internal static unsafe int boh(CDotNetProperty* t)
   {
-    int nResult = bop((gh*)((nint)t + 4)).CanRead ? 1 : 0;
+    int nResult = bop((GCRootPropertyInfo*)((nint)t + 4)).CanRead ? 1 : 0;
     return nResult;
   }
 
   internal static unsafe int boi(CDotNetProperty* t)
   {
-    int nResult = bop((gh*)((nint)t + 4)).CanWrite ? 1 : 0;
+    int nResult = bop((GCRootPropertyInfo*)((nint)t + 4)).CanWrite ? 1 : 0;
     return nResult;
   }
 
   [SecuritySafeCritical]
   [System.Diagnostics.DebuggerStepThrough]
-  internal static unsafe gh* bom(gh* t)
+  internal static unsafe GCRootPropertyInfo* bom(GCRootPropertyInfo* t)
   {
     IntPtr gcIntPtr = (IntPtr)GCHandle.Alloc((object)null);
     *(int*)t = (int)gcIntPtr.ToPointer();
@@ -2532,7 +2532,7 @@ internal partial class Module1
 
   [System.Diagnostics.DebuggerStepThrough]
   [SecurityCritical]
-  internal static unsafe void bon(gh* t)
+  internal static unsafe void bon(GCRootPropertyInfo* t)
   {
     nint gcIntPtr = new IntPtr(*(int*)t);
     GCHandle gcHandle = (GCHandle)gcIntPtr;
@@ -2542,7 +2542,7 @@ internal partial class Module1
 
   [SecurityCritical]
   [System.Diagnostics.DebuggerStepThrough]
-  internal static unsafe gh* boo(gh* t, PropertyInfo gcProperty)
+  internal static unsafe GCRootPropertyInfo* boo(GCRootPropertyInfo* t, PropertyInfo gcProperty)
   {
     nint gcIntPtr = new IntPtr(*(int*)t);
     GCHandle gcHandle = (GCHandle)gcIntPtr;
@@ -2551,7 +2551,7 @@ internal partial class Module1
   }
 
   [SecuritySafeCritical]
-  internal static unsafe PropertyInfo bop(gh* t)
+  internal static unsafe PropertyInfo bop(GCRootPropertyInfo* t)
   {
     PropertyInfo gcPropertyLocal;
     nint gcIntPtr = new IntPtr(*(int*)t);
@@ -2580,7 +2580,7 @@ internal partial class Module1
   {
     byte[] gcTabByte = null;
     gcTabByte = new byte[(int)dwSize];
-    int dwReadLength = bpf((gi*)((nint)t + 12)).Read(gcTabByte, 0, (int)dwSize);
+    int dwReadLength = bpf((GCRootStream*)((nint)t + 12)).Read(gcTabByte, 0, (int)dwSize);
     if (pdwRead != null)
       *(int*)pdwRead = dwReadLength;
     nint gcIntPtr = new IntPtr(pBuffer);
@@ -2592,26 +2592,26 @@ internal partial class Module1
   internal static unsafe int box(CDotNetStream* t, long oOffset, int eMethod)
   {
     SeekOrigin eSeekOriginLoc = bpb(eMethod);
-    bpf((gi*)((nint)t + 12)).Seek(oOffset, eSeekOriginLoc);
+    bpf((GCRootStream*)((nint)t + 12)).Seek(oOffset, eSeekOriginLoc);
     int nResult = 1;
     return nResult;
   }
 
   internal static unsafe long boy(CDotNetStream* t)
   {
-    long nResult = bpf((gi*)((nint)t + 12)).Position;
+    long nResult = bpf((GCRootStream*)((nint)t + 12)).Position;
     return nResult;
   }
 
   internal static unsafe long boz(CDotNetStream* t)
   {
-    long nResult = bpf((gi*)((nint)t + 12)).Length;
+    long nResult = bpf((GCRootStream*)((nint)t + 12)).Length;
     return nResult;
   }
 
   internal static unsafe long bpa(CDotNetStream* t)
   {
-    long nResult = bpf((gi*)((nint)t + 12)).Length;
+    long nResult = bpf((GCRootStream*)((nint)t + 12)).Length;
     return nResult;
   }
 
@@ -2638,7 +2638,7 @@ internal partial class Module1
 
   [SecuritySafeCritical]
   [System.Diagnostics.DebuggerStepThrough]
-  internal static unsafe gi* bpc(gi* t)
+  internal static unsafe GCRootStream* bpc(GCRootStream* t)
   {
     IntPtr gcIntPtr = (IntPtr)GCHandle.Alloc((object)null);
     *(int*)t = (int)gcIntPtr.ToPointer();
@@ -2647,7 +2647,7 @@ internal partial class Module1
 
   [System.Diagnostics.DebuggerStepThrough]
   [SecurityCritical]
-  internal static unsafe void bpd(gi* t)
+  internal static unsafe void bpd(GCRootStream* t)
   {
     nint gcIntPtr = new IntPtr(*(int*)t);
     GCHandle gcHandle = (GCHandle)gcIntPtr;
@@ -2657,7 +2657,7 @@ internal partial class Module1
 
   [System.Diagnostics.DebuggerStepThrough]
   [SecurityCritical]
-  internal static unsafe gi* bpe(gi* t, Stream gcStream)
+  internal static unsafe GCRootStream* bpe(GCRootStream* t, Stream gcStream)
   {
     nint gcIntPtr = new IntPtr(*(int*)t);
     GCHandle gcHandle = (GCHandle)gcIntPtr;
@@ -2666,7 +2666,7 @@ internal partial class Module1
   }
 
   [SecuritySafeCritical]
-  internal static unsafe Stream bpf(gi* t)
+  internal static unsafe Stream bpf(GCRootStream* t)
   {
     Stream gcStream;
     nint gcIntPtr = new IntPtr(*(int*)t);
@@ -2677,7 +2677,7 @@ internal partial class Module1
 
   internal static unsafe ConstructorInfo bpg(CDotNetConstructor* t)
   {
-    ConstructorInfo gcConstructorInfo = brm((fi*)((nint)t + 4));
+    ConstructorInfo gcConstructorInfo = brm((GCRootConstructorInfo*)((nint)t + 4));
     return gcConstructorInfo;
   }
 
@@ -2693,15 +2693,15 @@ internal partial class Module1
 
   internal static unsafe int bpl(CDotNetType* t)
   {
-    int nResult = brj((x*)((nint)t - 8 + 12)).IsGenericType ? 1 : 0;
+    int nResult = brj((GCRootType*)((nint)t - 8 + 12)).IsGenericType ? 1 : 0;
     return nResult;
   }
 
   internal static unsafe int bpm(CDotNetType* t)
   {
     int nResult;
-    if (brj((x*)((nint)t - 8 + 12)).IsGenericType)
-      nResult = brj((x*)((nint)t - 8 + 12)).GetGenericArguments().Length;
+    if (brj((GCRootType*)((nint)t - 8 + 12)).IsGenericType)
+      nResult = brj((GCRootType*)((nint)t - 8 + 12)).GetGenericArguments().Length;
     else
       nResult = 0;
     return nResult;
@@ -2710,7 +2710,7 @@ internal partial class Module1
   internal static unsafe char* bpo(CDotNetType* t)
   {
     if (bzr((w*)((nint)t - 8 + 16)) != 0)
-      bpp((w*)((nint)t - 8 + 16), bkm((x*)((nint)t - 8 + 12)));
+      bpp((w*)((nint)t - 8 + 16), bkm((GCRootType*)((nint)t - 8 + 12)));
     char* pszResult = bue((w*)((nint)t - 8 + 16));
     return pszResult;
   }
@@ -2719,7 +2719,7 @@ internal partial class Module1
   {
     if (*(int*)((nint)t - 8 + 24) == 0)
     {
-      aza((CTString*)((nint)t - 8 + 20), brj((x*)((nint)t - 8 + 12)).Namespace);
+      aza((CTString*)((nint)t - 8 + 20), brj((GCRootType*)((nint)t - 8 + 12)).Namespace);
       *(int*)((nint)t - 8 + 24) = 1;
     }
     char* pszResult = bwb((CTString*)((nint)t - 8 + 20));
@@ -2730,7 +2730,7 @@ internal partial class Module1
   {
     Assembly pAssemblyOfTheType = null;
     AssemblyName gcAssemblyName = null;
-    pAssemblyOfTheType = brj((x*)((nint)t - 8 + 12)).Assembly;
+    pAssemblyOfTheType = brj((GCRootType*)((nint)t - 8 + 12)).Assembly;
     gcAssemblyName = pAssemblyOfTheType.GetName();
     aza(pcsAssemblyName, gcAssemblyName.Name);
     aza(pcsAssemblyFullName, pAssemblyOfTheType.FullName);
@@ -2740,21 +2740,21 @@ internal partial class Module1
 
   internal static unsafe MethodInfo[] bpt(CDotNetType* t)
   {
-    if (brl((y*)((nint)t + 28)) == null)
-      brk((y*)((nint)t + 28), brj((x*)((nint)t + 12)).GetMethods(BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static | BindingFlags.FlattenHierarchy));
-    MethodInfo[] gcTabMethodInfo = brl((y*)((nint)t + 28));
+    if (brl((GCRootMethodInfoArray*)((nint)t + 28)) == null)
+      brk((GCRootMethodInfoArray*)((nint)t + 28), brj((GCRootType*)((nint)t + 12)).GetMethods(BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static | BindingFlags.FlattenHierarchy));
+    MethodInfo[] gcTabMethodInfo = brl((GCRootMethodInfoArray*)((nint)t + 28));
     return gcTabMethodInfo;
   }
 
   internal static unsafe int bpu(CDotNetType* t)
   {
-    int nResult = brj((x*)((nint)t - 8 + 12)).GetFields(BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static | BindingFlags.FlattenHierarchy).Length;
+    int nResult = brj((GCRootType*)((nint)t - 8 + 12)).GetFields(BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static | BindingFlags.FlattenHierarchy).Length;
     return nResult;
   }
 
   internal static unsafe int bpw(CDotNetType* t)
   {
-    int nResult = brj((x*)((nint)t - 8 + 12)).GetProperties(BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static | BindingFlags.FlattenHierarchy).Length;
+    int nResult = brj((GCRootType*)((nint)t - 8 + 12)).GetProperties(BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static | BindingFlags.FlattenHierarchy).Length;
     return nResult;
   }
 
@@ -2768,31 +2768,31 @@ internal partial class Module1
 
   internal static unsafe int bqa(CDotNetType* t)
   {
-    int nResult = brj((x*)((nint)t - 8 + 12)).GetConstructors(BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static | BindingFlags.FlattenHierarchy).Length;
+    int nResult = brj((GCRootType*)((nint)t - 8 + 12)).GetConstructors(BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static | BindingFlags.FlattenHierarchy).Length;
     return nResult;
   }
 
   internal static unsafe int bqc(CDotNetType* t)
   {
-    int nResult = brj((x*)((nint)t - 8 + 12)).IsPublic ? 1 : 0;
+    int nResult = brj((GCRootType*)((nint)t - 8 + 12)).IsPublic ? 1 : 0;
     return nResult;
   }
 
   internal static unsafe int bqd(CDotNetType* t)
   {
-    int nResult = brj((x*)((nint)t - 8 + 12)).GetNestedTypes().Length;
+    int nResult = brj((GCRootType*)((nint)t - 8 + 12)).GetNestedTypes().Length;
     return nResult;
   }
 
   internal static unsafe int bqg(CDotNetType* t)
   {
-    int nResult = brj((x*)((nint)t - 8 + 12)).GetInterfaces().Length;
+    int nResult = brj((GCRootType*)((nint)t - 8 + 12)).GetInterfaces().Length;
     return nResult;
   }
 
   internal static unsafe int bqi(CDotNetType* t)
   {
-    int nResult = brj((x*)((nint)t - 8 + 12)).IsDefined(typeof(ExtensionAttribute), true) ? 1 : 0;
+    int nResult = brj((GCRootType*)((nint)t - 8 + 12)).IsDefined(typeof(ExtensionAttribute), true) ? 1 : 0;
     return nResult;
   }
 
@@ -3013,7 +3013,7 @@ internal partial class Module1
   }
 
   [SecuritySafeCritical]
-  internal static unsafe Type brj(x* t)
+  internal static unsafe Type brj(GCRootType* t)
   {
     Type gcType;
     nint gcIntPtr = new IntPtr(*(int*)t);
@@ -3024,7 +3024,7 @@ internal partial class Module1
 
   [SecurityCritical]
   [System.Diagnostics.DebuggerStepThrough]
-  internal static unsafe y* brk(y* t, MethodInfo[] gcTabMethodInfo)
+  internal static unsafe GCRootMethodInfoArray* brk(GCRootMethodInfoArray* t, MethodInfo[] gcTabMethodInfo)
   {
     nint gcIntPtr = new IntPtr(*(int*)t);
     GCHandle gcHandle = (GCHandle)gcIntPtr;
@@ -3033,7 +3033,7 @@ internal partial class Module1
   }
 
   [SecuritySafeCritical]
-  internal static unsafe MethodInfo[] brl(y* t)
+  internal static unsafe MethodInfo[] brl(GCRootMethodInfoArray* t)
   {
     MethodInfo[] gcTabMethodInfoLocal;
     nint gcIntPtr = new IntPtr(*(int*)t);
@@ -3043,7 +3043,7 @@ internal partial class Module1
   }
 
   [SecuritySafeCritical]
-  internal static unsafe ConstructorInfo brm(fi* t)
+  internal static unsafe ConstructorInfo brm(GCRootConstructorInfo* t)
   {
     ConstructorInfo gcConstructorInfo;
     nint gcIntPtr = new IntPtr(*(int*)t);
@@ -3153,7 +3153,7 @@ internal partial class Module1
   [SecurityCritical]
   internal static unsafe void bsj(ModuleSupport.LanguageSupport* t)
   {
-    bsz((gn*)t, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
+    bsz((GCRootString*)t, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
     bsa();
   }
 
@@ -3161,7 +3161,7 @@ internal partial class Module1
   [SecurityCritical]
   internal static unsafe void bsn(ModuleSupport.LanguageSupport* t)
   {
-    bsz((gn*)t, "The C++ module failed to load during registration for the unload events.\n");
+    bsz((GCRootString*)t, "The C++ module failed to load during registration for the unload events.\n");
     brr(new EventHandler(bss));
   }
 
@@ -3225,14 +3225,14 @@ internal partial class Module1
   [SecurityCritical]
   internal static unsafe ModuleSupport.LanguageSupport* bsu(ModuleSupport.LanguageSupport* t)
   {
-    bsx((gn*)t);
+    bsx((GCRootString*)t);
     return t;
   }
 
   [SecurityCritical]
   internal static unsafe void bsv(ModuleSupport.LanguageSupport* t)
   {
-    bsy((gn*)t);
+    bsy((GCRootString*)t);
   }
 
   [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
@@ -3244,7 +3244,7 @@ internal partial class Module1
     RuntimeHelpers.PrepareConstrainedRegions();
     try
     {
-      bsz((gn*)t, "The C++ module failed to load.\n");
+      bsz((GCRootString*)t, "The C++ module failed to load.\n");
       RuntimeHelpers.PrepareConstrainedRegions();
       try
       {
@@ -3260,19 +3260,19 @@ internal partial class Module1
     {
       if (bIncremented)
         bst(t, innerException);
-      brq(bta((gn*)t), innerException);
+      brq(bta((GCRootString*)t), innerException);
     }
     catch
     {
       if (bIncremented)
         bst(t, null);
-      brq(bta((gn*)t), (Exception)null);
+      brq(bta((GCRootString*)t), (Exception)null);
     }
   }
 
   [SecuritySafeCritical]
   [System.Diagnostics.DebuggerStepThrough]
-  internal static unsafe gn* bsx(gn* t)
+  internal static unsafe GCRootString* bsx(GCRootString* t)
   {
     IntPtr gcIntPtr = (IntPtr)GCHandle.Alloc((object)null);
     *(int*)t = (int)gcIntPtr.ToPointer();
@@ -3281,7 +3281,7 @@ internal partial class Module1
 
   [System.Diagnostics.DebuggerStepThrough]
   [SecurityCritical]
-  internal static unsafe void bsy(gn* t)
+  internal static unsafe void bsy(GCRootString* t)
   {
     nint gcIntPtr = new IntPtr(*(int*)t);
     GCHandle gcHandle = (GCHandle)gcIntPtr;
@@ -3291,7 +3291,7 @@ internal partial class Module1
 
   [System.Diagnostics.DebuggerStepThrough]
   [SecurityCritical]
-  internal static unsafe gn* bsz(gn* t, string strMessage)
+  internal static unsafe GCRootString* bsz(GCRootString* t, string strMessage)
   {
     nint gcIntPtr = new IntPtr(*(int*)t);
     GCHandle gcHandle = (GCHandle)gcIntPtr;
@@ -3300,7 +3300,7 @@ internal partial class Module1
   }
 
   [SecuritySafeCritical]
-  internal static unsafe string bta(gn* t)
+  internal static unsafe string bta(GCRootString* t)
   {
     nint gcIntPtr = new IntPtr(*(int*)t);
     GCHandle gcHandle = (GCHandle)gcIntPtr;
