@@ -13,14 +13,14 @@ internal partial class Module1
   {
     *(int*)((nint)t + 4) = 1;
     azn((GCRootType*)((nint)t + 12), gcType);
-    bvu((w*)((nint)t + 16), 0);
+    bvu((CWideString*)((nint)t + 16), 0);
     bvz((CTString*)((nint)t + 20));
     *(int*)((nint)t + 24) = 0;
     azp((GCRootMethodInfoArray*)((nint)t + 28), null);
     return t;
   }
 
-  internal static unsafe void bpp(w* pcsName, Type gcType)
+  internal static unsafe void bpp(CWideString* pcsName, Type gcType)
   {
     aza(pcsName, bpk(gcType));
   }

@@ -94,27 +94,27 @@ internal partial class Module1
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe sbyte* bub(v* p0);
+  internal static extern unsafe sbyte* bub(CAnsiString* p0);
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static unsafe partial int buc(v* p0, sbyte* p1);
+  internal static unsafe partial int buc(CAnsiString* p0, sbyte* p1);
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe void bud(v* p0);
+  internal static extern unsafe void bud(CAnsiString* p0);
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static unsafe partial char* bue(w* p0);
+  internal static unsafe partial char* bue(CWideString* p0);
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static unsafe partial int buf(w* p0, char* p1);
+  internal static unsafe partial int buf(CWideString* p0, char* p1);
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe void bug(w* p0);
+  internal static extern unsafe void bug(CWideString* p0);
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
@@ -122,11 +122,11 @@ internal partial class Module1
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe void bui(v* p0);
+  internal static extern unsafe void bui(CAnsiString* p0);
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe v* buj(v* p0, int p1);
+  internal static extern unsafe CAnsiString* buj(CAnsiString* p0, int p1);
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
@@ -299,11 +299,11 @@ internal partial class Module1
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static unsafe partial void bvt(w* p0);
+  internal static unsafe partial void bvt(CWideString* p0);
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static unsafe partial w* bvu(w* p0, int p1);
+  internal static unsafe partial CWideString* bvu(CWideString* p0, int p1);
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
@@ -444,7 +444,7 @@ internal partial class Module1
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe char* bwp(w* p0);
+  internal static extern unsafe char* bwp(CWideString* p0);
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
@@ -783,7 +783,7 @@ internal partial class Module1
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe w* bvu(w* p0, w* p1);
+  internal static extern unsafe CWideString* bvu(CWideString* p0, CWideString* p1);
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
@@ -807,27 +807,27 @@ internal partial class Module1
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static unsafe partial int bzr(w* p0);
+  internal static unsafe partial int bzr(CWideString* p0);
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe void bzs(w* p0, char* p1);
+  internal static extern unsafe void bzs(CWideString* p0, char* p1);
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe void bzs(w* p0, char* p1, int p2);
+  internal static extern unsafe void bzs(CWideString* p0, char* p1, int p2);
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe w* bzt(w* p0, w* p1);
+  internal static extern unsafe CWideString* bzt(CWideString* p0, CWideString* p1);
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe w* bzt(w* p0, char* p1);
+  internal static extern unsafe CWideString* bzt(CWideString* p0, char* p1);
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe w* bvu(w* p0, char* p1, int p2);
+  internal static extern unsafe CWideString* bvu(CWideString* p0, char* p1, int p2);
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
@@ -884,15 +884,15 @@ internal partial class Module1
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe void cae(w* p0, char* p1, char* p2);
+  internal static extern unsafe void cae(CWideString* p0, char* p1, char* p2);
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe void caf(w* p0, char* p1, char* p2);
+  internal static extern unsafe void caf(CWideString* p0, char* p1, char* p2);
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe void bzm(CTString* p0, w* p1);
+  internal static extern unsafe void bzm(CTString* p0, CWideString* p1);
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
@@ -900,11 +900,11 @@ internal partial class Module1
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe w* cag(w* p0, w* p1);
+  internal static extern unsafe CWideString* cag(CWideString* p0, CWideString* p1);
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe void cah(w* p0, char* p1);
+  internal static extern unsafe void cah(CWideString* p0, char* p1);
 
   [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
   [SuppressUnmanagedCodeSecurity]
@@ -1037,7 +1037,7 @@ internal partial class Module1
     Marshal.FreeHGlobal(gcIntPtr);
   }
 
-  internal static unsafe void aza(v* clOut, string clIn)
+  internal static unsafe void aza(CAnsiString* clOut, string clIn)
   {
     sbyte* pszAnsiStr = (sbyte*)Marshal.StringToHGlobalAnsi(clIn);
     buc(clOut, pszAnsiStr);
@@ -1045,7 +1045,7 @@ internal partial class Module1
     Marshal.FreeHGlobal(gcIntPtrAnsi);
   }
 
-  internal static unsafe void aza(w* clOut, string clIn)
+  internal static unsafe void aza(CWideString* clOut, string clIn)
   {
     char* pszPtr = (char*)Marshal.StringToHGlobalUni(clIn);
     buf(clOut, pszPtr);
@@ -1251,7 +1251,7 @@ internal partial class Module1
 
   internal static unsafe void bei(WLangage.Runtime.CNetString* t)
   {
-    bvt((w*)t);
+    bvt((CWideString*)t);
   }
 
   internal static unsafe void bej(CDotNetAssembly* t)
@@ -2709,9 +2709,9 @@ internal partial class Module1
 
   internal static unsafe char* bpo(CDotNetType* t)
   {
-    if (bzr((w*)((nint)t - 8 + 16)) != 0)
-      bpp((w*)((nint)t - 8 + 16), bkm((GCRootType*)((nint)t - 8 + 12)));
-    char* pszResult = bue((w*)((nint)t - 8 + 16));
+    if (bzr((CWideString*)((nint)t - 8 + 16)) != 0)
+      bpp((CWideString*)((nint)t - 8 + 16), bkm((GCRootType*)((nint)t - 8 + 12)));
+    char* pszResult = bue((CWideString*)((nint)t - 8 + 16));
     return pszResult;
   }
 
@@ -2726,7 +2726,7 @@ internal partial class Module1
     return pszResult;
   }
 
-  internal static unsafe int bps(CDotNetType* t, w* pcsAssemblyName, w* pcsAssemblyFullName)
+  internal static unsafe int bps(CDotNetType* t, CWideString* pcsAssemblyName, CWideString* pcsAssemblyFullName)
   {
     Assembly pAssemblyOfTheType = null;
     AssemblyName gcAssemblyName = null;

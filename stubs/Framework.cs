@@ -1,16 +1,16 @@
 // Stand-in for WinDev's native framework as this module uses it: framework strings (CTString,
-// w, v), the type of a value (CTypeCommun), date-times (CDateTimeBase), errors (CXError),
-// buffer arrays (CTableauDeBuffer and its typed forms o p q r s u) and reference counts
-// (CAddRefReleaseNoCheck). Layouts are the stand-in's own, at the offsets the module reads:
-// a string is one 4-byte slot holding its UTF-16 (or, for v, ANSI) buffer from @new. At the end,
-// the Windows types of declarations that are never called here.
+// CWideString, CAnsiString), the type of a value (CTypeCommun), date-times (CDateTimeBase),
+// errors (CXError), buffer arrays (CTableauDeBuffer and its typed forms o p q r s u) and reference
+// counts (CAddRefReleaseNoCheck). Layouts are the stand-in's own, at the offsets the module reads:
+// a string is one 4-byte slot holding its UTF-16 (or, for CAnsiString, ANSI) buffer from @new. At
+// the end, the Windows types of declarations that are never called here.
 using System;
 
 public struct CAny { }
 internal struct CTString { }
 internal struct CTStringFormat { }
-internal struct w { }
-internal struct v { }
+internal struct CWideString { }
+internal struct CAnsiString { }
 internal struct CTypeCommun { }
 internal struct CDateTimeBase { }
 internal struct CDateTime { }
@@ -112,36 +112,36 @@ internal partial class Module1
     return nPosition;
   }
 
-  // w: the same string through another class
-  internal static unsafe partial char* bue(w* p0)
+  // CWideString: the same string through another class
+  internal static unsafe partial char* bue(CWideString* p0)
   {
     return bwa((CTString*)p0);
   }
 
-  internal static unsafe partial int buf(w* p0, char* p1)
+  internal static unsafe partial int buf(CWideString* p0, char* p1)
   {
     buv((CTString*)p0, p1);
     return 1;
   }
 
-  internal static unsafe partial void bvt(w* p0)
+  internal static unsafe partial void bvt(CWideString* p0)
   {
     bwe((CTString*)p0);
   }
 
-  internal static unsafe partial w* bvu(w* p0, int p1)
+  internal static unsafe partial CWideString* bvu(CWideString* p0, int p1)
   {
     *(int*)p0 = 0;
     return p0;
   }
 
-  internal static unsafe partial int bzr(w* p0)
+  internal static unsafe partial int bzr(CWideString* p0)
   {
     return bvm((CTString*)p0);
   }
 
-  // v: an ANSI string
-  internal static unsafe partial int buc(v* p0, sbyte* p1)
+  // CAnsiString: an ANSI string
+  internal static unsafe partial int buc(CAnsiString* p0, sbyte* p1)
   {
     int nLength = 0;
     if (p1 != null)

@@ -62,8 +62,8 @@ namespace WLangage.Runtime.Tests
             CDotNetType* type = TypeInterface(typeof(Shape));
             Assert.Equal("Shape", Text(Module1.bpo(type)));
             Assert.Equal("WLangage.Runtime.Tests.Sample", Text(Module1.bpr(type)));
-            w* name = (w*)Module1.@new(4u);
-            w* fullName = (w*)Module1.@new(4u);
+            CWideString* name = (CWideString*)Module1.@new(4u);
+            CWideString* fullName = (CWideString*)Module1.@new(4u);
             Assert.Equal(1, Module1.bps(type, name, fullName));
             Assert.Equal("WLangage.Runtime.Tests", Text(Module1.bue(name)));
             Assert.Equal(typeof(Shape).Assembly.FullName, Text(Module1.bue(fullName)));
