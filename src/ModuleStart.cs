@@ -7,14 +7,14 @@ using System.Security;
 // gInitModule, which connects this module to the WLangage virtual machine.
 internal partial class Module1
 {
-  internal static bool axn;
+  internal static bool __per_process_initialized;
   internal static bool axo;
-  internal static bool axp;
-  internal static int axq;
+  internal static bool __native_initialized;
+  internal static int __domain_count;
   internal static bool axt;
-  internal static uint axx;
-  internal static unsafe void* axy;
-  internal static unsafe void* axz;
+  internal static uint __exit_list_size_m;
+  internal static unsafe void* __onexitbegin_m;
+  internal static unsafe void* __onexitend_m;
   internal static uint __native_dllmain_reason = uint.MaxValue;
   internal static uint __native_vcclrit_reason = uint.MaxValue;
   internal static int __native_startup_state;
@@ -39,7 +39,7 @@ internal partial class Module1
   internal static unsafe void bso(ModuleSupport.LanguageSupport* t)
   {
     bsj(t);
-    axf = 1;
+    __domain_initialized = 1;
     bsn(t);
   }
 
@@ -70,8 +70,8 @@ internal partial class Module1
   [SecurityCritical]
   internal static unsafe void _exit_callback()
   {
-    if (axy != null)
-      btb(axy, axz);
+    if (__onexitbegin_m != null)
+      btb(__onexitbegin_m, __onexitend_m);
   }
 
   // The app domain's onexit table exists once _initatexit_app_domain has sized it. Its fields are
@@ -104,25 +104,25 @@ internal partial class Module1
   [SecurityCritical]
   internal static unsafe void bte(object value)
   {
-    aya = GCHandle.ToIntPtr(GCHandle.Alloc(value)).ToPointer();
+    __lock_handle = GCHandle.ToIntPtr(GCHandle.Alloc(value)).ToPointer();
   }
 
   [SecuritySafeCritical]
   internal static unsafe object btf()
   {
     object gcLock = null;
-    if (aya != null)
-      gcLock = GCHandle.FromIntPtr(new IntPtr(aya)).Target;
+    if (__lock_handle != null)
+      gcLock = GCHandle.FromIntPtr(new IntPtr(__lock_handle)).Target;
     return gcLock;
   }
 
   [SecurityCritical]
   internal static unsafe void btg()
   {
-    if (aya != null)
+    if (__lock_handle != null)
     {
-      GCHandle.FromIntPtr(new IntPtr(aya)).Free();
-      aya = null;
+      GCHandle.FromIntPtr(new IntPtr(__lock_handle)).Free();
+      __lock_handle = null;
     }
   }
 }

@@ -10,7 +10,7 @@ using System.Threading;
 internal partial class Module1
 {
   [FixedAddressValueType]
-  internal static int awv;
+  internal static int __domain_uninitialized;
   [FixedAddressValueType]
   internal static ModuleSupport.Progress.State awy;
   [FixedAddressValueType]
@@ -18,7 +18,7 @@ internal partial class Module1
   [FixedAddressValueType]
   internal static ModuleSupport.Progress.State axd;
   [FixedAddressValueType]
-  internal static int axf;
+  internal static int __domain_initialized;
   [FixedAddressValueType]
   internal static ModuleSupport.Progress.State axi;
   [FixedAddressValueType]
@@ -30,9 +30,9 @@ internal partial class Module1
   [FixedAddressValueType]
   internal static unsafe delegate*<void>* __onexitend_app_domain;
   [FixedAddressValueType]
-  internal static unsafe void* aya;
+  internal static unsafe void* __lock_handle;
   [FixedAddressValueType]
-  internal static int ayb;
+  internal static int __lock_count;
 
   [DllImport("KERNEL32.dll", EntryPoint = "DecodePointer")]
   [SuppressUnmanagedCodeSecurity]
@@ -3106,7 +3106,7 @@ internal partial class Module1
   [return: MarshalAs(UnmanagedType.U1)]
   internal static bool bry()
   {
-    return brw() && !axn || brx() && !axp && (int)__native_startup_state == 0;
+    return brw() && !__per_process_initialized || brx() && !__native_initialized && (int)__native_startup_state == 0;
   }
 
   [return: MarshalAs(UnmanagedType.U1)]
@@ -3117,12 +3117,12 @@ internal partial class Module1
 
   internal static void bsb()
   {
-    axf = 0;
+    __domain_initialized = 0;
   }
 
   internal static void bsc()
   {
-    awv = 0;
+    __domain_uninitialized = 0;
   }
 
   internal static void bsd()
@@ -3175,14 +3175,14 @@ internal partial class Module1
   internal static unsafe int bsq(void* cookie)
   {
     _exit_callback();
-    axn = false;
+    __per_process_initialized = false;
     if (axt)
     {
       _cexit();
       __native_startup_state = 0;
       axt = false;
     }
-    axp = false;
+    __native_initialized = false;
     return 0;
   }
 
@@ -3191,9 +3191,9 @@ internal partial class Module1
   [PrePrepareMethod]
   internal static void bss(object source, EventArgs arguments)
   {
-    if (axf != 0 && Interlocked.Exchange(ref awv, 1) == 0)
+    if (__domain_initialized != 0 && Interlocked.Exchange(ref __domain_uninitialized, 1) == 0)
     {
-      bool bLast = Interlocked.Decrement(ref axq) == 0;
+      bool bLast = Interlocked.Decrement(ref __domain_count) == 0;
       bsp();
       if (bLast)
         bsr();
@@ -3207,7 +3207,7 @@ internal partial class Module1
   {
     try
     {
-      bool bLast = Interlocked.Decrement(ref axq) == 0;
+      bool bLast = Interlocked.Decrement(ref __domain_count) == 0;
       bsp();
       if (bLast)
         bsr();
@@ -3251,7 +3251,7 @@ internal partial class Module1
       }
       finally
       {
-        Interlocked.Increment(ref axq);
+        Interlocked.Increment(ref __domain_count);
         bIncremented = true;
       }
       bso(t);
@@ -3311,9 +3311,9 @@ internal partial class Module1
   [SecurityCritical]
   internal static unsafe ValueType btc()
   {
-    if (aya != null)
+    if (__lock_handle != null)
     {
-      nint gcIntPtr = new IntPtr(aya);
+      nint gcIntPtr = new IntPtr(__lock_handle);
       return (ValueType)GCHandle.FromIntPtr(gcIntPtr);
     }
     return null;
@@ -3323,7 +3323,7 @@ internal partial class Module1
   [SecurityCritical]
   internal static unsafe void btd(object value)
   {
-    aya = null;
+    __lock_handle = null;
     bte(value);
   }
 
@@ -3342,17 +3342,17 @@ internal partial class Module1
     if (!bth())
     {
       btd(new object());
-      ayb = 0;
+      __lock_count = 0;
     }
-    ayb = ayb + 1;
+    __lock_count = __lock_count + 1;
   }
 
   [System.Diagnostics.DebuggerStepThrough]
   [SecurityCritical]
   internal static void btj()
   {
-    ayb = ayb - 1;
-    if (ayb == 0)
+    __lock_count = __lock_count - 1;
+    if (__lock_count == 0)
       btg();
   }
 
@@ -3479,9 +3479,9 @@ internal partial class Module1
     if (bto() == cbb)
     {
       IntPtr t = Marshal.AllocHGlobal(128);
-      axy = (delegate*<void>*)EncodePointer(t.ToPointer());
-      axz = axy;
-      axx = 32u;
+      __onexitbegin_m = (delegate*<void>*)EncodePointer(t.ToPointer());
+      __onexitend_m = __onexitbegin_m;
+      __exit_list_size_m = 32u;
       nResult = 1;
     }
     return nResult;
