@@ -13,7 +13,7 @@ internal partial class Module1
     }
     finally
     {
-      Marshal.FreeHGlobal(new IntPtr((void*)pszMessage));
+      Marshal.FreeHGlobal(new IntPtr(pszMessage));
     }
   }
 
@@ -22,7 +22,7 @@ internal partial class Module1
     char* pszMessage = (char*)Marshal.StringToHGlobalUni(gcMessage);
     if (pclErreur != null)
       bvp(pclErreur, pszMessage);
-    Marshal.FreeHGlobal(new IntPtr((void*)pszMessage));
+    Marshal.FreeHGlobal(new IntPtr(pszMessage));
   }
 
   // A decimal as the VM's IDecimal: its 16 bytes in a block of the host's memory.

@@ -133,7 +133,7 @@ internal partial class Module1
   // A .NET value as the WLangage value of a stack level.
   internal static unsafe void bmd(CSLevel* pclNiveau, object gcValue, IVMExterne* piVM, CXError* pclErreur)
   {
-    ushort nType = azh(gcValue, piVM, pclErreur, (void*)pclNiveau, (int*)((nint)pclNiveau + 28));
+    ushort nType = azh(gcValue, piVM, pclErreur, pclNiveau, (int*)((nint)pclNiveau + 28));
     btu((CTypeCommun*)((nint)pclNiveau + 20), nType);
   }
 

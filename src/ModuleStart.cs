@@ -29,7 +29,7 @@ internal partial class Module1
         if (bxn(pclAccesVM, pszModule) != 0)
           gpclAccesVM = pclAccesVM;
         else
-          delete((void*)pclAccesVM);
+          delete(pclAccesVM);
       }
     }
     brr(new EventHandler(beg));

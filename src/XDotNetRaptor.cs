@@ -1005,7 +1005,7 @@ internal partial class Module1
     ushort nRetour;
     IDecimal* piLocDecimal = ayu(stDecimal, piVM);
     *(int*)pVal = (int)piLocDecimal;
-    nRetour = (ushort)13;
+    nRetour = 13;
     return nRetour;
   }
 
@@ -1033,7 +1033,7 @@ internal partial class Module1
   {
     char* pszPtr = (char*)Marshal.StringToHGlobalUni(clIn);
     buv(clOut, pszPtr);
-    nint gcIntPtr = new IntPtr((void*)pszPtr);
+    nint gcIntPtr = new IntPtr(pszPtr);
     Marshal.FreeHGlobal(gcIntPtr);
   }
 
@@ -1041,7 +1041,7 @@ internal partial class Module1
   {
     sbyte* pszAnsiStr = (sbyte*)Marshal.StringToHGlobalAnsi(clIn);
     buc(clOut, pszAnsiStr);
-    nint gcIntPtrAnsi = new IntPtr((void*)pszAnsiStr);
+    nint gcIntPtrAnsi = new IntPtr(pszAnsiStr);
     Marshal.FreeHGlobal(gcIntPtrAnsi);
   }
 
@@ -1049,14 +1049,14 @@ internal partial class Module1
   {
     char* pszPtr = (char*)Marshal.StringToHGlobalUni(clIn);
     buf(clOut, pszPtr);
-    nint gcIntPtr = new IntPtr((void*)pszPtr);
+    nint gcIntPtr = new IntPtr(pszPtr);
     Marshal.FreeHGlobal(gcIntPtr);
   }
 
   internal static unsafe string azb(sbyte* pszIn)
   {
     string gcszOut = null;
-    nint gcIntPtr = new IntPtr((void*)pszIn);
+    nint gcIntPtr = new IntPtr(pszIn);
     gcszOut = Marshal.PtrToStringAnsi(gcIntPtr);
     return gcszOut;
   }
@@ -1064,7 +1064,7 @@ internal partial class Module1
   internal static unsafe string azb(char* pszIn)
   {
     string gcszOut = null;
-    nint gcIntPtr = new IntPtr((void*)pszIn);
+    nint gcIntPtr = new IntPtr(pszIn);
     gcszOut = Marshal.PtrToStringUni(gcIntPtr);
     return gcszOut;
   }
@@ -1176,7 +1176,7 @@ internal partial class Module1
   {
     System.Type tTypeObject;
     tTypeObject = null;
-    if ((object)pObject != null)
+    if (pObject != null)
       tTypeObject = pObject.GetType();
     ushort nEType = azh(pObject, tTypeObject, piVM, pclError, pVal, pbSpecial);
     return nEType;
@@ -1191,7 +1191,7 @@ internal partial class Module1
 
   internal static unsafe GCRootType* azn(GCRootType* t, Type gcType)
   {
-    IntPtr gcIntPtr = (IntPtr)GCHandle.Alloc((object)gcType);
+    IntPtr gcIntPtr = (IntPtr)GCHandle.Alloc(gcType);
     *(int*)t = (int)gcIntPtr.ToPointer();
     return t;
   }
@@ -1208,7 +1208,7 @@ internal partial class Module1
 
   internal static unsafe GCRootMethodInfoArray* azp(GCRootMethodInfoArray* t, MethodInfo[] gcTabMethodInfo)
   {
-    IntPtr gcIntPtr = (IntPtr)GCHandle.Alloc((object)gcTabMethodInfo);
+    IntPtr gcIntPtr = (IntPtr)GCHandle.Alloc(gcTabMethodInfo);
     *(int*)t = (int)gcIntPtr.ToPointer();
     return t;
   }
@@ -1245,8 +1245,8 @@ internal partial class Module1
   {
     bxo(t);
     if ((uFlags & 1u) != 0u)
-      delete((void*)t);
-    return (void*)t;
+      delete(t);
+    return t;
   }
 
   internal static unsafe void bei(WLangage.Runtime.CNetString* t)
@@ -1264,8 +1264,8 @@ internal partial class Module1
   {
     ben(t);
     if ((uFlags & 1u) != 0u)
-      delete((void*)t);
-    return (void*)t;
+      delete(t);
+    return t;
   }
 
   internal static unsafe char* beo(CDotNetAssembly* t)
@@ -1340,7 +1340,7 @@ internal partial class Module1
   [System.Diagnostics.DebuggerStepThrough]
   internal static unsafe GCRootAssembly* bfb(GCRootAssembly* t)
   {
-    IntPtr gcIntPtr = (IntPtr)GCHandle.Alloc((object)null);
+    IntPtr gcIntPtr = (IntPtr)GCHandle.Alloc(null);
     *(int*)t = (int)gcIntPtr.ToPointer();
     return t;
   }
@@ -1361,7 +1361,7 @@ internal partial class Module1
   {
     nint gcIntPtr = new IntPtr(*(int*)t);
     GCHandle gcHandle = (GCHandle)gcIntPtr;
-    gcHandle.Target = (object)gcAssembly;
+    gcHandle.Target = gcAssembly;
     return t;
   }
 
@@ -1387,7 +1387,7 @@ internal partial class Module1
 
   internal static unsafe GCRootModuleArray* bfg(GCRootModuleArray* t, Module[] gcTabModule)
   {
-    IntPtr gcIntPtr = (IntPtr)GCHandle.Alloc((object)gcTabModule);
+    IntPtr gcIntPtr = (IntPtr)GCHandle.Alloc(gcTabModule);
     *(int*)t = (int)gcIntPtr.ToPointer();
     return t;
   }
@@ -1408,7 +1408,7 @@ internal partial class Module1
   {
     nint gcIntPtr = new IntPtr(*(int*)t);
     GCHandle gcHandle = (GCHandle)gcIntPtr;
-    gcHandle.Target = (object)gcTabModule;
+    gcHandle.Target = gcTabModule;
     return t;
   }
 
@@ -1442,8 +1442,8 @@ internal partial class Module1
   {
     bfp(t);
     if ((uFlags & 1u) != 0u)
-      delete((void*)t);
-    return (void*)t;
+      delete(t);
+    return t;
   }
 
   internal static unsafe void bfq(CDotNetConstructor* t, char* pszKey)
@@ -1455,7 +1455,7 @@ internal partial class Module1
 
   internal static unsafe int bfr(CDotNetConstructor* t)
   {
-    int nResult = ((Array)bgb((GCRootConstructorInfo*)((nint)t + 4)).GetParameters()).Length;
+    int nResult = bgb((GCRootConstructorInfo*)((nint)t + 4)).GetParameters().Length;
     return nResult;
   }
 
@@ -1493,7 +1493,7 @@ internal partial class Module1
   [System.Diagnostics.DebuggerStepThrough]
   internal static unsafe GCRootConstructorInfo* bfy(GCRootConstructorInfo* t)
   {
-    IntPtr gcIntPtr = (IntPtr)GCHandle.Alloc((object)null);
+    IntPtr gcIntPtr = (IntPtr)GCHandle.Alloc(null);
     *(int*)t = (int)gcIntPtr.ToPointer();
     return t;
   }
@@ -1514,7 +1514,7 @@ internal partial class Module1
   {
     nint gcIntPtr = new IntPtr(*(int*)t);
     GCHandle gcHandle = (GCHandle)gcIntPtr;
-    gcHandle.Target = (object)gcConstructorInfo;
+    gcHandle.Target = gcConstructorInfo;
     return t;
   }
 
@@ -1597,7 +1597,7 @@ internal partial class Module1
   {
     ushort nType;
     CDotNetInstance* pInstance = (CDotNetInstance*)piObjet;
-    nType = azh(aym(pInstance), (IVMExterne*)*(int*)((nint)pstOperation + 4), (CXError*)*(int*)((nint)pstOperation + 8), (void*)pclPile, (int*)((nint)pclPile + 28));
+    nType = azh(aym(pInstance), (IVMExterne*)*(int*)((nint)pstOperation + 4), (CXError*)*(int*)((nint)pstOperation + 8), pclPile, (int*)((nint)pclPile + 28));
     btu((CTypeCommun*)((nint)pclPile + 20), nType);
     int nResult;
     if (nType == 72)
@@ -1617,8 +1617,8 @@ internal partial class Module1
   {
     bhd(t);
     if ((uFlags & 1u) != 0u)
-      delete((void*)t);
-    return (void*)t;
+      delete(t);
+    return t;
   }
 
   internal static unsafe char* bhe(CDotNetField* t)
@@ -1628,7 +1628,7 @@ internal partial class Module1
     {
       pszFieldName = (char*)Marshal.StringToHGlobalUni(bho((GCRootFieldInfo*)((nint)t + 4)).Name);
       caq((CTString*)((nint)t + 8), pszFieldName);
-      nint gcIntPtr = new IntPtr((void*)pszFieldName);
+      nint gcIntPtr = new IntPtr(pszFieldName);
       Marshal.FreeHGlobal(gcIntPtr);
     }
     char* pszResult = bwa((CTString*)((nint)t + 8));
@@ -1642,7 +1642,7 @@ internal partial class Module1
     {
       pszType = (char*)Marshal.StringToHGlobalUni(bho((GCRootFieldInfo*)((nint)t + 4)).FieldType.Name);
       caq((CTString*)((nint)t + 12), pszType);
-      nint gcIntPtr = new IntPtr((void*)pszType);
+      nint gcIntPtr = new IntPtr(pszType);
       Marshal.FreeHGlobal(gcIntPtr);
     }
     char* pszResult = bwa((CTString*)((nint)t + 12));
@@ -1656,7 +1656,7 @@ internal partial class Module1
     {
       pszTypeFullName = (char*)Marshal.StringToHGlobalUni(bho((GCRootFieldInfo*)((nint)t + 4)).FieldType.FullName);
       caq((CTString*)((nint)t + 16), pszTypeFullName);
-      nint gcIntPtr = new IntPtr((void*)pszTypeFullName);
+      nint gcIntPtr = new IntPtr(pszTypeFullName);
       Marshal.FreeHGlobal(gcIntPtr);
     }
     char* pszResult = bwa((CTString*)((nint)t + 16));
@@ -1685,7 +1685,7 @@ internal partial class Module1
   [System.Diagnostics.DebuggerStepThrough]
   internal static unsafe GCRootFieldInfo* bhl(GCRootFieldInfo* t)
   {
-    IntPtr gcIntPtr = (IntPtr)GCHandle.Alloc((object)null);
+    IntPtr gcIntPtr = (IntPtr)GCHandle.Alloc(null);
     *(int*)t = (int)gcIntPtr.ToPointer();
     return t;
   }
@@ -1706,7 +1706,7 @@ internal partial class Module1
   {
     nint gcIntPtr = new IntPtr(*(int*)t);
     GCHandle gcHandle = (GCHandle)gcIntPtr;
-    gcHandle.Target = (object)gcField;
+    gcHandle.Target = gcField;
     return t;
   }
 
@@ -1789,8 +1789,8 @@ internal partial class Module1
   {
     bhp(t);
     if ((uFlags & 1u) != 0u)
-      delete((void*)t);
-    return (void*)t;
+      delete(t);
+    return t;
   }
 
   internal static unsafe void big(CTStringFormat* t)
@@ -1824,7 +1824,7 @@ internal partial class Module1
   [System.Diagnostics.DebuggerStepThrough]
   internal static unsafe GCRootObject* bjj(GCRootObject* t)
   {
-    IntPtr gcIntPtr = (IntPtr)GCHandle.Alloc((object)null);
+    IntPtr gcIntPtr = (IntPtr)GCHandle.Alloc(null);
     *(int*)t = (int)gcIntPtr.ToPointer();
     return t;
   }
@@ -1885,8 +1885,8 @@ internal partial class Module1
   {
     bjr(t);
     if ((uFlags & 1u) != 0u)
-      delete((void*)t);
-    return (void*)t;
+      delete(t);
+    return t;
   }
 
   internal static unsafe void bjr(CDotNetLoader.STNomAssemblage* t)
@@ -1945,7 +1945,7 @@ internal partial class Module1
 
   internal static unsafe GCRootTypeArray* bkn(GCRootTypeArray* t, Type[] gcTabType)
   {
-    IntPtr gcIntPtr = (IntPtr)GCHandle.Alloc((object)gcTabType);
+    IntPtr gcIntPtr = (IntPtr)GCHandle.Alloc(gcTabType);
     *(int*)t = (int)gcIntPtr.ToPointer();
     return t;
   }
@@ -2024,8 +2024,8 @@ internal partial class Module1
   {
     ble(t);
     if ((uFlags & 1u) != 0u)
-      delete((void*)t);
-    return (void*)t;
+      delete(t);
+    return t;
   }
 
   internal static unsafe void blg(CDotNetMethod* t, char* pszKey)
@@ -2042,7 +2042,7 @@ internal partial class Module1
     {
       pszTypeName = (char*)Marshal.StringToHGlobalUni(bmn((GCRootMethodInfo*)((nint)t + 4)).Name);
       caq((CTString*)((nint)t + 8), pszTypeName);
-      nint gcIntPtr = new IntPtr((void*)pszTypeName);
+      nint gcIntPtr = new IntPtr(pszTypeName);
       Marshal.FreeHGlobal(gcIntPtr);
     }
     char* pszResult = bwa((CTString*)((nint)t + 8));
@@ -2056,7 +2056,7 @@ internal partial class Module1
     {
       pszReturnTypeName = (char*)Marshal.StringToHGlobalUni(bmn((GCRootMethodInfo*)((nint)t + 4)).ReturnType.Name);
       caq((CTString*)((nint)t + 12), pszReturnTypeName);
-      nint gcIntPtr = new IntPtr((void*)pszReturnTypeName);
+      nint gcIntPtr = new IntPtr(pszReturnTypeName);
       Marshal.FreeHGlobal(gcIntPtr);
     }
     char* pszResult = bwa((CTString*)((nint)t + 12));
@@ -2070,7 +2070,7 @@ internal partial class Module1
     {
       pszReturnTypeFullName = (char*)Marshal.StringToHGlobalUni(bmn((GCRootMethodInfo*)((nint)t + 4)).ReturnType.FullName);
       caq((CTString*)((nint)t + 16), pszReturnTypeFullName);
-      nint gcIntPtr = new IntPtr((void*)pszReturnTypeFullName);
+      nint gcIntPtr = new IntPtr(pszReturnTypeFullName);
       Marshal.FreeHGlobal(gcIntPtr);
     }
     char* pszResult = bwa((CTString*)((nint)t + 16));
@@ -2079,7 +2079,7 @@ internal partial class Module1
 
   internal static unsafe int blk(CDotNetMethod* t)
   {
-    int nResult = ((Array)bmn((GCRootMethodInfo*)((nint)t + 4)).GetParameters()).Length;
+    int nResult = bmn((GCRootMethodInfo*)((nint)t + 4)).GetParameters().Length;
     return nResult;
   }
 
@@ -2199,7 +2199,7 @@ internal partial class Module1
   [System.Diagnostics.DebuggerStepThrough]
   internal static unsafe GCRootMethodInfo* bmj(GCRootMethodInfo* t)
   {
-    IntPtr gcIntPtr = (IntPtr)GCHandle.Alloc((object)null);
+    IntPtr gcIntPtr = (IntPtr)GCHandle.Alloc(null);
     *(int*)t = (int)gcIntPtr.ToPointer();
     return t;
   }
@@ -2220,7 +2220,7 @@ internal partial class Module1
   {
     nint gcIntPtr = new IntPtr(*(int*)t);
     GCHandle gcHandle = (GCHandle)gcIntPtr;
-    gcHandle.Target = (object)gcMethodInfo;
+    gcHandle.Target = gcMethodInfo;
     return t;
   }
 
@@ -2248,7 +2248,7 @@ internal partial class Module1
   [System.Diagnostics.DebuggerStepThrough]
   internal static unsafe GCRootException* bmo(GCRootException* t)
   {
-    IntPtr gcIntPtr = (IntPtr)GCHandle.Alloc((object)null);
+    IntPtr gcIntPtr = (IntPtr)GCHandle.Alloc(null);
     *(int*)t = (int)gcIntPtr.ToPointer();
     return t;
   }
@@ -2269,7 +2269,7 @@ internal partial class Module1
   {
     nint gcIntPtr = new IntPtr(*(int*)t);
     GCHandle gcHandle = (GCHandle)gcIntPtr;
-    gcHandle.Target = (object)gcExceptionCaught;
+    gcHandle.Target = gcExceptionCaught;
     return t;
   }
 
@@ -2303,8 +2303,8 @@ internal partial class Module1
   {
     bmz(t);
     if ((uFlags & 1u) != 0u)
-      delete((void*)t);
-    return (void*)t;
+      delete(t);
+    return t;
   }
 
   internal static unsafe char* bna(CDotNetModule* t)
@@ -2319,7 +2319,7 @@ internal partial class Module1
   [System.Diagnostics.DebuggerStepThrough]
   internal static unsafe GCRootModule* bnh(GCRootModule* t)
   {
-    IntPtr gcIntPtr = (IntPtr)GCHandle.Alloc((object)null);
+    IntPtr gcIntPtr = (IntPtr)GCHandle.Alloc(null);
     *(int*)t = (int)gcIntPtr.ToPointer();
     return t;
   }
@@ -2340,7 +2340,7 @@ internal partial class Module1
   {
     nint gcIntPtr = new IntPtr(*(int*)t);
     GCHandle gcHandle = (GCHandle)gcIntPtr;
-    gcHandle.Target = (object)gcModule;
+    gcHandle.Target = gcModule;
     return t;
   }
 
@@ -2364,8 +2364,8 @@ internal partial class Module1
   {
     bnp(t);
     if ((uFlags & 1u) != 0u)
-      delete((void*)t);
-    return (void*)t;
+      delete(t);
+    return t;
   }
 
   internal static unsafe char* bnq(CDotNetParameter* t)
@@ -2375,7 +2375,7 @@ internal partial class Module1
     {
       pszParameterName = (char*)Marshal.StringToHGlobalUni(bnx((GCRootParameterInfo*)((nint)t + 4)).Name);
       caq((CTString*)((nint)t + 8), pszParameterName);
-      nint gcIntPtr = new IntPtr((void*)pszParameterName);
+      nint gcIntPtr = new IntPtr(pszParameterName);
       Marshal.FreeHGlobal(gcIntPtr);
     }
     char* pszResult = bwa((CTString*)((nint)t + 8));
@@ -2391,7 +2391,7 @@ internal partial class Module1
       gcTypeParameter = bnx((GCRootParameterInfo*)((nint)t + 4)).ParameterType;
       pszTypeParameterName = (char*)Marshal.StringToHGlobalUni(gcTypeParameter.Name);
       caq((CTString*)((nint)t + 12), pszTypeParameterName);
-      nint gcIntPtr = new IntPtr((void*)pszTypeParameterName);
+      nint gcIntPtr = new IntPtr(pszTypeParameterName);
       Marshal.FreeHGlobal(gcIntPtr);
     }
     char* pszResult = bwa((CTString*)((nint)t + 12));
@@ -2407,7 +2407,7 @@ internal partial class Module1
       gcTypeParameter = bnx((GCRootParameterInfo*)((nint)t + 4)).ParameterType;
       pszTypeParameterFullName = (char*)Marshal.StringToHGlobalUni(gcTypeParameter.FullName);
       caq((CTString*)((nint)t + 16), pszTypeParameterFullName);
-      nint gcIntPtr = new IntPtr((void*)pszTypeParameterFullName);
+      nint gcIntPtr = new IntPtr(pszTypeParameterFullName);
       Marshal.FreeHGlobal(gcIntPtr);
     }
     char* pszResult = bwa((CTString*)((nint)t + 16));
@@ -2418,7 +2418,7 @@ internal partial class Module1
   [System.Diagnostics.DebuggerStepThrough]
   internal static unsafe GCRootParameterInfo* bnu(GCRootParameterInfo* t)
   {
-    IntPtr gcIntPtr = (IntPtr)GCHandle.Alloc((object)null);
+    IntPtr gcIntPtr = (IntPtr)GCHandle.Alloc(null);
     *(int*)t = (int)gcIntPtr.ToPointer();
     return t;
   }
@@ -2439,7 +2439,7 @@ internal partial class Module1
   {
     nint gcIntPtr = new IntPtr(*(int*)t);
     GCHandle gcHandle = (GCHandle)gcIntPtr;
-    gcHandle.Target = (object)gcParameter;
+    gcHandle.Target = gcParameter;
     return t;
   }
 
@@ -2463,8 +2463,8 @@ internal partial class Module1
   {
     boc(t);
     if ((uFlags & 1u) != 0u)
-      delete((void*)t);
-    return (void*)t;
+      delete(t);
+    return t;
   }
 
   internal static unsafe char* bod(CDotNetProperty* t)
@@ -2474,7 +2474,7 @@ internal partial class Module1
     {
       pszPropertyName = (char*)Marshal.StringToHGlobalUni(bop((GCRootPropertyInfo*)((nint)t + 4)).Name);
       caq((CTString*)((nint)t + 8), pszPropertyName);
-      nint gcIntPtr = new IntPtr((void*)pszPropertyName);
+      nint gcIntPtr = new IntPtr(pszPropertyName);
       Marshal.FreeHGlobal(gcIntPtr);
     }
     char* pszResult = bwa((CTString*)((nint)t + 8));
@@ -2488,7 +2488,7 @@ internal partial class Module1
     {
       pszPropertyType = (char*)Marshal.StringToHGlobalUni(bop((GCRootPropertyInfo*)((nint)t + 4)).PropertyType.Name);
       caq((CTString*)((nint)t + 12), pszPropertyType);
-      nint gcIntPtr = new IntPtr((void*)pszPropertyType);
+      nint gcIntPtr = new IntPtr(pszPropertyType);
       Marshal.FreeHGlobal(gcIntPtr);
     }
     char* pszResult = bwa((CTString*)((nint)t + 12));
@@ -2502,7 +2502,7 @@ internal partial class Module1
     {
       pszPropertyTypeFullName = (char*)Marshal.StringToHGlobalUni(bop((GCRootPropertyInfo*)((nint)t + 4)).PropertyType.FullName);
       caq((CTString*)((nint)t + 16), pszPropertyTypeFullName);
-      nint gcIntPtr = new IntPtr((void*)pszPropertyTypeFullName);
+      nint gcIntPtr = new IntPtr(pszPropertyTypeFullName);
       Marshal.FreeHGlobal(gcIntPtr);
     }
     char* pszResult = bwa((CTString*)((nint)t + 16));
@@ -2525,7 +2525,7 @@ internal partial class Module1
   [System.Diagnostics.DebuggerStepThrough]
   internal static unsafe GCRootPropertyInfo* bom(GCRootPropertyInfo* t)
   {
-    IntPtr gcIntPtr = (IntPtr)GCHandle.Alloc((object)null);
+    IntPtr gcIntPtr = (IntPtr)GCHandle.Alloc(null);
     *(int*)t = (int)gcIntPtr.ToPointer();
     return t;
   }
@@ -2546,7 +2546,7 @@ internal partial class Module1
   {
     nint gcIntPtr = new IntPtr(*(int*)t);
     GCHandle gcHandle = (GCHandle)gcIntPtr;
-    gcHandle.Target = (object)gcProperty;
+    gcHandle.Target = gcProperty;
     return t;
   }
 
@@ -2640,7 +2640,7 @@ internal partial class Module1
   [System.Diagnostics.DebuggerStepThrough]
   internal static unsafe GCRootStream* bpc(GCRootStream* t)
   {
-    IntPtr gcIntPtr = (IntPtr)GCHandle.Alloc((object)null);
+    IntPtr gcIntPtr = (IntPtr)GCHandle.Alloc(null);
     *(int*)t = (int)gcIntPtr.ToPointer();
     return t;
   }
@@ -2661,7 +2661,7 @@ internal partial class Module1
   {
     nint gcIntPtr = new IntPtr(*(int*)t);
     GCHandle gcHandle = (GCHandle)gcIntPtr;
-    gcHandle.Target = (object)gcStream;
+    gcHandle.Target = gcStream;
     return t;
   }
 
@@ -2741,20 +2741,20 @@ internal partial class Module1
   internal static unsafe MethodInfo[] bpt(CDotNetType* t)
   {
     if (brl((GCRootMethodInfoArray*)((nint)t + 28)) == null)
-      brk((GCRootMethodInfoArray*)((nint)t + 28), brj((GCRootType*)((nint)t + 12)).GetMethods(BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static | BindingFlags.FlattenHierarchy));
+      brk((GCRootMethodInfoArray*)((nint)t + 28), brj((GCRootType*)((nint)t + 12)).GetMethods(cnTousLesMembres));
     MethodInfo[] gcTabMethodInfo = brl((GCRootMethodInfoArray*)((nint)t + 28));
     return gcTabMethodInfo;
   }
 
   internal static unsafe int bpu(CDotNetType* t)
   {
-    int nResult = brj((GCRootType*)((nint)t - 8 + 12)).GetFields(BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static | BindingFlags.FlattenHierarchy).Length;
+    int nResult = brj((GCRootType*)((nint)t - 8 + 12)).GetFields(cnTousLesMembres).Length;
     return nResult;
   }
 
   internal static unsafe int bpw(CDotNetType* t)
   {
-    int nResult = brj((GCRootType*)((nint)t - 8 + 12)).GetProperties(BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static | BindingFlags.FlattenHierarchy).Length;
+    int nResult = brj((GCRootType*)((nint)t - 8 + 12)).GetProperties(cnTousLesMembres).Length;
     return nResult;
   }
 
@@ -2768,7 +2768,7 @@ internal partial class Module1
 
   internal static unsafe int bqa(CDotNetType* t)
   {
-    int nResult = brj((GCRootType*)((nint)t - 8 + 12)).GetConstructors(BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static | BindingFlags.FlattenHierarchy).Length;
+    int nResult = brj((GCRootType*)((nint)t - 8 + 12)).GetConstructors(cnTousLesMembres).Length;
     return nResult;
   }
 
@@ -2804,7 +2804,7 @@ internal partial class Module1
     if ((object)pMethodInfo != null)
       gcResult = pMethodInfo;
     else
-      gcResult = bqq(t, (char*)*(int*)((nint)pstMethode + 4), (Type[])null, tabTypeParametre, *(int*)((nint)pstMethode + 8), pstOperation);
+      gcResult = bqq(t, (char*)*(int*)((nint)pstMethode + 4), null, tabTypeParametre, *(int*)((nint)pstMethode + 8), pstOperation);
     return gcResult;
   }
 
@@ -2815,7 +2815,7 @@ internal partial class Module1
     pszCurType = pszType;
     while (true)
     {
-      switch ((int)(*(ushort*)pszCurType))
+      switch (*(ushort*)pszCurType)
       {
         case 0:
           return (int)(((nint)pszCurType - (nint)pszType) >> 1);
@@ -3028,7 +3028,7 @@ internal partial class Module1
   {
     nint gcIntPtr = new IntPtr(*(int*)t);
     GCHandle gcHandle = (GCHandle)gcIntPtr;
-    gcHandle.Target = (object)gcTabMethodInfo;
+    gcHandle.Target = gcTabMethodInfo;
     return t;
   }
 
@@ -3070,7 +3070,7 @@ internal partial class Module1
 
   internal static void brp(Exception innerException, Exception nestedException)
   {
-    throw new ModuleSupport.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", innerException, nestedException);
+    throw new ModuleSupport.ModuleLoadExceptionHandlerException(ModuleSupport.ModuleLoadException.Nested, innerException, nestedException);
   }
 
   internal static void brq(string errorMessage)
@@ -3098,7 +3098,7 @@ internal partial class Module1
   [SecuritySafeCritical]
   internal static unsafe int brv(void* cookie)
   {
-    GC.KeepAlive((object)int.MaxValue);
+    GC.KeepAlive(int.MaxValue);
     return 0;
   }
 
@@ -3106,7 +3106,7 @@ internal partial class Module1
   [return: MarshalAs(UnmanagedType.U1)]
   internal static bool bry()
   {
-    return brw() && !__per_process_initialized || brx() && !__native_initialized && (int)__native_startup_state == 0;
+    return brw() && !__per_process_initialized || brx() && !__native_initialized && __native_startup_state == 0;
   }
 
   [return: MarshalAs(UnmanagedType.U1)]
@@ -3266,7 +3266,7 @@ internal partial class Module1
     {
       if (bIncremented)
         bst(t, null);
-      brq(bta((GCRootString*)t), (Exception)null);
+      brq(bta((GCRootString*)t), null);
     }
   }
 
@@ -3274,7 +3274,7 @@ internal partial class Module1
   [System.Diagnostics.DebuggerStepThrough]
   internal static unsafe GCRootString* bsx(GCRootString* t)
   {
-    IntPtr gcIntPtr = (IntPtr)GCHandle.Alloc((object)null);
+    IntPtr gcIntPtr = (IntPtr)GCHandle.Alloc(null);
     *(int*)t = (int)gcIntPtr.ToPointer();
     return t;
   }
@@ -3295,7 +3295,7 @@ internal partial class Module1
   {
     nint gcIntPtr = new IntPtr(*(int*)t);
     GCHandle gcHandle = (GCHandle)gcIntPtr;
-    gcHandle.Target = (object)strMessage;
+    gcHandle.Target = strMessage;
     return t;
   }
 
@@ -3417,11 +3417,10 @@ internal partial class Module1
   [SecurityCritical]
   internal static unsafe int _atexit_helper(delegate*<void> func, uint* __pexit_list_size, delegate*<void>** __ponexitend_e, delegate*<void>** __ponexitbegin_e)
   {
-    bool cbb = true;
     delegate*<void> pfnAdded = null;
     if (func == null)
       return -1;
-    if (btm() == cbb)
+    if (btm())
     {
       try
       {
@@ -3474,9 +3473,8 @@ internal partial class Module1
   [SecurityCritical]
   internal static unsafe int _initatexit_m()
   {
-    bool cbb = true;
     int nResult = 0;
-    if (bto() == cbb)
+    if (bto())
     {
       IntPtr t = Marshal.AllocHGlobal(128);
       __onexitbegin_m = (delegate*<void>*)EncodePointer(t.ToPointer());
@@ -3491,8 +3489,7 @@ internal partial class Module1
   [SecurityCritical]
   internal static unsafe int _initatexit_app_domain()
   {
-    bool cbb = true;
-    if (bto() == cbb)
+    if (bto())
     {
       IntPtr t = Marshal.AllocHGlobal(128);
       __onexitbegin_app_domain = (delegate*<void>*)EncodePointer(t.ToPointer());
