@@ -37,30 +37,30 @@ namespace ModuleSupport
 
 		public override string ToString()
 		{
-			string text;
+			string primaryText;
 			if (this.InnerException != null)
 			{
-				text = this.InnerException.ToString();
+				primaryText = this.InnerException.ToString();
 			}
 			else
 			{
-				text = string.Empty;
+				primaryText = string.Empty;
 			}
-			string text2;
+			string nestedText;
 			if (this.NestedException != null)
 			{
-				text2 = this.NestedException.ToString();
+				nestedText = this.NestedException.ToString();
 			}
 			else
 			{
-				text2 = string.Empty;
+				nestedText = string.Empty;
 			}
-			return string.Format("\n{0}: {1}\n--- Start of primary exception ---\n{2}\n--- End of primary exception ---\n\n--- Start of nested exception ---\n{3}\n--- End of nested exception ---\n", new object[]
+			return string.Format(formatString, new object[]
 			{
 				base.GetType(),
 				(base.Message != null) ? base.Message : string.Empty,
-				text ?? string.Empty,
-				text2 ?? string.Empty
+				primaryText,
+				nestedText
 			});
 		}
 

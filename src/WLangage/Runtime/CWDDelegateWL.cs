@@ -21,7 +21,7 @@ namespace WLangage.Runtime
 		{
 			Type type = null;
 			EventInfo eventInfo = null;
-			object obj = null;
+			object handler = null;
 			type = EventSource.GetType();
 			if (type == null)
 			{
@@ -32,12 +32,12 @@ namespace WLangage.Runtime
 			{
 				return;
 			}
-			obj = this.GetDelegate();
-			if (obj == null)
+			handler = this.GetDelegate();
+			if (handler == null)
 			{
 				return;
 			}
-			eventInfo.AddEventHandler(EventSource, (Delegate)obj);
+			eventInfo.AddEventHandler(EventSource, (Delegate)handler);
 		}
 
 		protected void Enter()

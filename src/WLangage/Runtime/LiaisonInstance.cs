@@ -109,26 +109,24 @@ namespace WLangage.Runtime
 
 		public override bool Equals(object pclObject)
 		{
-			WDObjet obj = null;
+			WDObjet other = null;
 			bool result;
 			Type type = null;
-			Type type2 = null;
-			type2 = null;
-			obj = null;
+			Type otherType = null;
 			if (pclObject == null)
 			{
 				return false;
 			}
 			type = base.GetType();
-			type2 = pclObject.GetType();
-			if (type != type2)
+			otherType = pclObject.GetType();
+			if (type != otherType)
 			{
 				result = false;
 			}
 			else
 			{
-				obj = (WDObjet)pclObject;
-				result = this.opEgal(obj);
+				other = (WDObjet)pclObject;
+				result = this.opEgal(other);
 			}
 			return result;
 		}
