@@ -7,8 +7,8 @@ internal partial class Module1
 {
   private const BindingFlags cnTousLesMembres = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static | BindingFlags.FlattenHierarchy;
 
-  // CDotNetType: +0 its count, +8 its second interface, +12 the type, +16 name, +20 namespace,
-  // +24 whether the namespace is read, +28 its methods.
+  // CDotNetType: +0 its CAddRefReleaseNoCheck (the count at +4), +8 its second interface, +12 the
+  // type, +16 name, +20 namespace, +24 whether the namespace is read, +28 its methods.
   internal static unsafe CDotNetType* bpj(CDotNetType* t, Type gcType)
   {
     *(int*)((nint)t + 4) = 1;

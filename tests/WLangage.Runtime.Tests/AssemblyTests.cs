@@ -16,7 +16,7 @@ namespace WLangage.Runtime.Tests
         private static string Text(char* psz) => new string(psz);
 
         [Fact]
-        public void J8_LoaderLoadsThreeWaysCountsAndReleases()
+        public void LoaderLoadsThreeWaysCountsAndReleases()
         {
             CDotNetLoader* loader = NewLoader();
             CXError* error = NewError();
@@ -34,7 +34,7 @@ namespace WLangage.Runtime.Tests
         }
 
         [Fact]
-        public void J8_MissingOrNonDotNetFileGivesNullAndTheMessage()
+        public void MissingOrNonDotNetFileGivesNullAndTheMessage()
         {
             CDotNetLoader* loader = NewLoader();
             CXError* error = NewError();
@@ -50,7 +50,7 @@ namespace WLangage.Runtime.Tests
         }
 
         [Fact]
-        public void J9_AssemblyReadsItsNamesTypesAndModules()
+        public void AssemblyReadsItsNamesTypesAndModules()
         {
             CDotNetLoader* loader = NewLoader();
             CDotNetAssembly* assembly;
@@ -79,7 +79,7 @@ namespace WLangage.Runtime.Tests
         }
 
         [Fact]
-        public void J10_FinderListsTheAssembliesOfAFolder()
+        public void FinderListsTheAssembliesOfAFolder()
         {
             string folder = Path.Combine(Path.GetTempPath(), "finder-" + Guid.NewGuid());
             Directory.CreateDirectory(folder);
@@ -99,7 +99,7 @@ namespace WLangage.Runtime.Tests
         }
 
         [Fact]
-        public void J10_FolderWithoutAssembliesCountsNone()
+        public void FolderWithoutAssembliesCountsNone()
         {
             string folder = Path.Combine(Path.GetTempPath(), "finder-" + Guid.NewGuid());
             Directory.CreateDirectory(folder);

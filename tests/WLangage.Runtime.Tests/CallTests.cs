@@ -6,7 +6,7 @@ namespace WLangage.Runtime.Tests
     public unsafe class CallTests
     {
         [Fact]
-        public void J1_GlobalProcedureRunsOnTheWLangageValuesAndReturnsAsTheType()
+        public void GlobalProcedureRunsOnTheWLangageValuesAndReturnsAsTheType()
         {
             VMHote.EnregistreProcedure(101, (pclParametres, nNbParametres, pclRetour) =>
             {
@@ -23,7 +23,7 @@ namespace WLangage.Runtime.Tests
         }
 
         [Fact]
-        public void J1_FailingProcedureThrowsTheVMsMessage()
+        public void FailingProcedureThrowsTheVMsMessage()
         {
             VMHote.EnregistreProcedure(102, (pclParametres, nNbParametres, pclRetour) => throw new InvalidOperationException("division by zero"));
             GlobalProcedure.Prepare();
@@ -32,7 +32,7 @@ namespace WLangage.Runtime.Tests
         }
 
         [Fact]
-        public void J2_ClassMethodRunsAndItsFailureThrows()
+        public void ClassMethodRunsAndItsFailureThrows()
         {
             string seen = null;
             VMHote.EnregistreMethodeClasse(55, 3, (pclParametres, nNbParametres, pclRetour) => seen = "ran");
@@ -55,7 +55,7 @@ namespace WLangage.Runtime.Tests
         }
 
         [Fact]
-        public void J3_RaisedEventRunsTheVMMethodWithSenderAndArgs()
+        public void RaisedEventRunsTheVMMethodWithSenderAndArgs()
         {
             object sender = null;
             object args = null;
@@ -75,7 +75,7 @@ namespace WLangage.Runtime.Tests
         }
 
         [Fact]
-        public void J3_UnknownEventHooksNothing()
+        public void UnknownEventHooksNothing()
         {
             bool ran = false;
             VMHote.EnregistreMethode(9, 3, (pclParametres, nNbParametres, pclRetour) => ran = true);
@@ -88,7 +88,7 @@ namespace WLangage.Runtime.Tests
         }
 
         [Fact]
-        public void J4_ParametersOfTheCurrentCallAsDotNetValues()
+        public void ParametersOfTheCurrentCallAsDotNetValues()
         {
             object[] seen = null;
             VMHote.EnregistreProcedure(103, (pclParametres, nNbParametres, pclRetour) =>
@@ -104,7 +104,7 @@ namespace WLangage.Runtime.Tests
         }
 
         [Fact]
-        public void J4_NoParameterWhileTheVMIsInError()
+        public void NoParameterWhileTheVMIsInError()
         {
             VMHote.EnregistreProcedure(104, (pclParametres, nNbParametres, pclRetour) => throw new Exception("failed"));
             GlobalProcedure.Prepare();
@@ -125,7 +125,7 @@ namespace WLangage.Runtime.Tests
         }
 
         [Fact]
-        public void J5_WLangageObjectsCompareThroughOpEgalAndPrintThroughGetString()
+        public void WLangageObjectsCompareThroughOpEgalAndPrintThroughGetString()
         {
             Assert.True(new Compteur { Valeur = 3 }.Equals(new Compteur { Valeur = 3 }));
             Assert.False(new Compteur { Valeur = 3 }.Equals(new Compteur { Valeur = 4 }));
@@ -137,7 +137,7 @@ namespace WLangage.Runtime.Tests
         }
 
         [Fact]
-        public void J5_OperationNotOverriddenRaisesWLangageError200019()
+        public void OperationNotOverriddenRaisesWLangageError200019()
         {
             Exception ex = Assert.Throws<Exception>(() => new Compteur().getInt());
             Assert.Contains("200019", ex.Message);
@@ -145,7 +145,7 @@ namespace WLangage.Runtime.Tests
         }
 
         [Fact]
-        public void J6_TermVMEndsTheVMAndXThrowVMErrorThrowsItsMessage()
+        public void TermVMEndsTheVMAndXThrowVMErrorThrowsItsMessage()
         {
             VMHote.EnregistreProcedure(105, (pclParametres, nNbParametres, pclRetour) => { });
             try

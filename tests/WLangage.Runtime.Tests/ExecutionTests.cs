@@ -70,7 +70,7 @@ namespace WLangage.Runtime.Tests
         private static CDotNetInstance* Instance(object value) => Module1.bjc((CDotNetInstance*)Module1.@new(16u), value);
 
         [Fact]
-        public void J13_CreatesAnInstanceWithTheConstructorThatFitsTheStack()
+        public void CreatesAnInstanceWithTheConstructorThatFitsTheStack()
         {
             object created = Module1.bqt(account, Stack(12.5m), 1, operation);
             CDotNetInstance* instance = Instance(created);
@@ -82,7 +82,7 @@ namespace WLangage.Runtime.Tests
         }
 
         [Fact]
-        public void J13_ConstructorChosenByTheStacksTypesOrNoneFits()
+        public void ConstructorChosenByTheStacksTypesOrNoneFits()
         {
             Assert.Equal("Ana", ((Account)Module1.bqt(account, Stack("Ana"), 1, operation)).Owner);
             Assert.Null(((Account)Module1.bqt(account, Stack(), 0, operation)).Owner);
@@ -91,7 +91,7 @@ namespace WLangage.Runtime.Tests
         }
 
         [Fact]
-        public void J14_CallsTheMethodNamedByTheVMAndReturnsOnTheStack()
+        public void CallsTheMethodNamedByTheVMAndReturnsOnTheStack()
         {
             var target = new Account(10m);
             STMethodeDotNet* methode = (STMethodeDotNet*)Module1.@new(16u);
@@ -106,7 +106,7 @@ namespace WLangage.Runtime.Tests
         }
 
         [Fact]
-        public void J14_OverloadGenericAndByRefFromTheStack()
+        public void OverloadGenericAndByRefFromTheStack()
         {
             var target = new Account();
             CSLevel* pclPile = Stack("hello");
@@ -131,7 +131,7 @@ namespace WLangage.Runtime.Tests
         }
 
         [Fact]
-        public void J14_J16_ThrowingMethodGivesZeroAndTheErrorCarriesTheException()
+        public void ThrowingMethodGivesZeroAndTheErrorCarriesTheException()
         {
             CSLevel* pclPile = Stack("boom");
             fixed (char* type = "Account")
@@ -152,7 +152,7 @@ namespace WLangage.Runtime.Tests
         }
 
         [Fact]
-        public void J16_ExceptionWithoutInnerIsItsOwnInner()
+        public void ExceptionWithoutInnerIsItsOwnInner()
         {
             Module1.bmh((int)error, new TimeoutException("late"), null, null, null);
             CDotNetException* exception = (CDotNetException*)*(int*)((nint)error + 4);
@@ -160,7 +160,7 @@ namespace WLangage.Runtime.Tests
         }
 
         [Fact]
-        public void J15_OperationsOnInstances()
+        public void OperationsOnInstances()
         {
             CDotNetExecution* execution = Module1.bgf((CDotNetExecution*)Module1.@new(8u));
             IDotNetInstance* five = (IDotNetInstance*)Instance(new Account(5m));
@@ -179,7 +179,7 @@ namespace WLangage.Runtime.Tests
         }
 
         [Fact]
-        public void J15_OperatorTheTypeLacks()
+        public void OperatorTheTypeLacks()
         {
             CDotNetExecution* execution = Module1.bgf((CDotNetExecution*)Module1.@new(8u));
             IDotNetInstance* five = (IDotNetInstance*)Instance(new Account(5m));
@@ -194,7 +194,7 @@ namespace WLangage.Runtime.Tests
         }
 
         [Fact]
-        public void J17_StreamReadsSeeksAndTellsItsLength()
+        public void StreamReadsSeeksAndTellsItsLength()
         {
             var stream = new MemoryStream(new byte[] { 0, 1, 2, 3, 4, 5, 6, 7, 8, 9 });
             CDotNetStream* dotNetStream = Module1.bot((CDotNetStream*)Module1.@new(20u), stream);

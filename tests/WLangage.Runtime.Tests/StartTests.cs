@@ -7,15 +7,15 @@ namespace WLangage.Runtime.Tests
 {
     public class StartTests
     {
-        // J7, in a domain of its own so that the release does not reach the other tests.
+        // In a domain of its own, so that the release does not reach the other tests.
         [Fact]
         public void FirstUseConnectsTheVMAndProcessExitReleasesIt()
         {
-            AppDomain domain = AppDomain.CreateDomain("J7", null, AppDomain.CurrentDomain.SetupInformation);
+            AppDomain domain = AppDomain.CreateDomain("StartAndStop", null, AppDomain.CurrentDomain.SetupInformation);
             try
             {
                 domain.DoCallBack(StartAndStop);
-                Assert.Equal("connected, released once, VM access null", domain.GetData("J7"));
+                Assert.Equal("connected, released once, VM access null", domain.GetData("StartAndStop"));
             }
             finally
             {
@@ -33,7 +33,7 @@ namespace WLangage.Runtime.Tests
                 .Invoke(uninitializer, new object[] { null, EventArgs.Empty });
             result += ", released " + (VMHote.gnNbLiberations == 1 ? "once" : VMHote.gnNbLiberations + " times");
             result += Module1.gpclAccesVM == null ? ", VM access null" : ", VM access kept";
-            AppDomain.CurrentDomain.SetData("J7", result);
+            AppDomain.CurrentDomain.SetData("StartAndStop", result);
         }
     }
 }

@@ -57,7 +57,7 @@ namespace WLangage.Runtime.Tests
         }
 
         [Fact]
-        public void J11_TypeDescribesItself()
+        public void TypeDescribesItself()
         {
             CDotNetType* type = TypeInterface(typeof(Shape));
             Assert.Equal("Shape", Text(Module1.bpo(type)));
@@ -83,7 +83,7 @@ namespace WLangage.Runtime.Tests
         }
 
         [Fact]
-        public void J12_TypeHandsOnItsMembersAndAMethodItsParameters()
+        public void TypeHandsOnItsMembersAndAMethodItsParameters()
         {
             CDotNetType* type = TypeInterface(typeof(Shape));
             CDotNetMethod* grow = Method(type, "Grow");
